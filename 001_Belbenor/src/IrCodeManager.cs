@@ -20,7 +20,7 @@ public abstract class IRCodeManager
         public string brand_name;		/* brand name */
         public int[] ppcode_list;			/* ppcode list */
 
-        public void SetValue(string name, int[] list)
+        public void SetValue(string name, params int[] list)
         {
             brand_name = name;
             ppcode_list = list;

@@ -217,5 +217,12 @@ namespace IPSTRDataIFLib
 
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x37)]
         public virtual extern void GetIPSTRSpec(out int pModelCode, out int pModelVersion, [MarshalAs(UnmanagedType.BStr)] out string pModelName);
+
+        public virtual extern event _IIPSTRSettingsEvents_StatusChangedEventHandler StatusChanged;
+        public virtual extern event _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler IPSTRDiscovered;
+        public virtual extern event _IIPSTRSettingsEvents_IPSTRRemovedEventHandler IPSTRRemoved;
+        public virtual extern event _IIPSTRSettingsEvents_SearchCompletedEventHandler SearchCompleted;
+        public virtual extern event _IIPSTRSettingsEvents_FWUpdaterDiscoveredEventHandler FWUpdaterDiscovered;
+        public virtual extern event _IIPSTRSettingsEvents_FWUpdaterRemovedEventHandler FWUpdaterRemoved;
     }
 }

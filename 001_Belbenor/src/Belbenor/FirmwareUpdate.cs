@@ -29,6 +29,24 @@ namespace Belbenor
         [DllImport("USER32.DLL", EntryPoint = "RemoveMenu")]
         private static extern uint RemoveMenu(System.IntPtr hMenu, uint nPosition, uint wFlags);
 
+        public FirmwareUpdate(IPSTRDataIFLib.IPSTRSettings DataIF)
+        {
+            m_DataIF = DataIF;
+            InitializeComponent();
+
+            // The user may leave only when the receiver reports the update finished.
+            RemoveMenu(GetSystemMenu(Handle, 0), SC_CLOSE, MF_BYCOMMAND);
+            m_DataIF.FWUpdaterRemoved += new IPSTRDataIFLib._IIPSTRSettingsEvents_FWUpdaterRemovedEventHandler(FWUpdaterRemoved);
+        }
+
+        private void FWUpdaterRemoved()
+        {
+            m_DataIF.FWUpdaterRemoved -= new IPSTRDataIFLib._IIPSTRSettingsEvents_FWUpdaterRemovedEventHandler(FWUpdaterRemoved);
+            progressUpdateBar.Style = ProgressBarStyle.Blocks;
+            progressUpdateBar.Value = progressUpdateBar.Maximum;
+            buttonExit.Enabled = true;
+        }
+
         /// <summary>
         /// The update starts only once the dialog is visible. If the start fails, the receiver's
         /// error text is shown and the dialog closes.

@@ -10,6 +10,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Belbenor.Properties;
+using IPSTRDataIFLib;
 
 namespace Belbenor {
 	/// <summary>
@@ -125,7 +126,6 @@ namespace Belbenor {
 			regkey.SetValue("WindowState", (int)WindowState);
 			regkey.Close();
 		}
-		enum CheckResult {UPPER, OK, LOWER,FATAL};
 
 		CheckResult CheckIPSTRVersion() {
 			try {
@@ -183,6 +183,318 @@ namespace Belbenor {
 			systemSetting.iStrDataIF			= m_iStrDataIF;
 
 			SystemSettingMode.Init(systemSetting);
+		}
+
+		/// <summary>
+		/// initial speaker setting data
+		/// </summary>
+		void InitSpeakerSetting() {
+			strctSpeakerControl speakerSetting = new strctSpeakerControl();
+
+			speakerSetting.listViewSpkSpkSetting		= listViewSpkSpkSetting;
+			speakerSetting.comboBoxSpkSpkInpedance		= comboBoxSpkSpkInpedance;
+			speakerSetting.comboSpkSpeakerPattern		= comboSpkSpeakerPattern;
+			speakerSetting.comboBoxSpkCentADownMix		= comboBoxSpkCentADownMix;
+			speakerSetting.numericUpDownSpkFront		= numericUpDownSpkFront;
+			speakerSetting.numericUpDownSpkCenter		= numericUpDownSpkCenter;
+			speakerSetting.numericUpDownSpkSurround		= numericUpDownSpkSurround;
+			speakerSetting.comboBoxSpkSurBackAssign		= comboBoxSpkSurBackAssign;
+			speakerSetting.comboBoxSpkDrangeComp		= comboBoxSpkDrangeComp;
+			speakerSetting.comboBoxSpkDistanceUnit		= comboBoxSpkDistanceUnit;
+			speakerSetting.labelSpkSeatingName			= labelSpkSeatingName;
+			speakerSetting.textBoxSpkSeatingPosition	= textBoxSpkSeatingPosition;
+			speakerSetting.labelSpkSpeakerPattern		= labelSpkSpeakerPattern;
+			speakerSetting.labelSpkCh					= labelSpkCh;
+			speakerSetting.iStrDataIF					= m_iStrDataIF;
+
+			SpeakerMode.Init(speakerSetting);
+		}
+
+		/// <summary>
+		/// initial surround setting data
+		/// </summary>
+		void InitSurroundSetting() {
+			strctSurroundContorl surroundSetting = new strctSurroundContorl();
+
+			surroundSetting.comboBoxSurrAFDEnhSurMode	= comboBoxSurrAFDEnhSurMode;
+			surroundSetting.groupSurroundMovie			= groupSurroundMovie;
+			surroundSetting.labelSurCinemaA				= labelSurCinemaA;
+			surroundSetting.labelSurCinemaB				= labelSurCinemaB;
+			surroundSetting.labelSurCinemaC				= labelSurCinemaC;
+			surroundSetting.labelSurHDDCS				= labelSurHDDCS;
+			surroundSetting.comboBoxSurrChinemaA		= comboBoxSurrChinemaA;
+			surroundSetting.comboBoxSurrChinemaB		= comboBoxSurrChinemaB;
+			surroundSetting.comboBoxSurrChinemaC		= comboBoxSurrChinemaC;
+			surroundSetting.comboBoxSurHDDCS			= comboBoxSurHDDCS;
+			surroundSetting.iStrDataIF					= m_iStrDataIF;
+
+			SurroundMode.Init(surroundSetting);
+		}
+
+		/// <summary>
+		/// initial EQ setting data
+		/// </summary>
+		void InitEQSetting() {
+			strctEQControl eqSetting = new strctEQControl();
+
+			eqSetting.pictureBoxEQFr			= pictureBoxEQFr;
+			eqSetting.trackBarEQFrBass			= trackBarEQFrBass;
+			eqSetting.trackBarEQFrTreble		= trackBarEQFrTreble;
+			eqSetting.numericUpDownEQFrBass		= numericUpDownEQFrBass;
+			eqSetting.numericUpDownEQFrTreble	= numericUpDownEQTreble;
+			eqSetting.pictureBoxEQCe			= pictureBoxEQCe;
+			eqSetting.trackBarEQCeBass			= trackBarEQCeBass;
+			eqSetting.trackBarEQCeTreble		= trackBarEQCeTreble;
+			eqSetting.numericUpDownEQCeBass		= numericUpDownEQCeBass;
+			eqSetting.numericUpDownEQCeTreble	= numericUpDownEQCeTreble;
+			eqSetting.pictureBoxEQSr			= pictureBoxEQSr;
+			eqSetting.trackBarEQSrBass			= trackBarEQSrBass;
+			eqSetting.trackBarEQSrTreble		= trackBarEQSrTreble;
+			eqSetting.numericUpDownEQSrBass		= numericUpDownEQSrBass;
+			eqSetting.numericUpDownEQSrTreble	= numericUpDownEQSrTreble;
+			eqSetting.iStrDataIF				= m_iStrDataIF;
+
+			EQSettingMode.Init(eqSetting);
+		}
+
+		/// <summary>
+		/// initial multi zone setting data
+		/// </summary>
+		void InitMultiZoneSetting() {
+			strctMultiZoneControl multiZoneSetting = new strctMultiZoneControl();
+
+			multiZoneSetting.comboBox12VMainZone	= comboBox12VMainZone;
+			multiZoneSetting.comboBox12VZone2		= comboBox12VZone2;
+			multiZoneSetting.comboBox12VZone3		= comboBox12VZone3;
+			multiZoneSetting.listViewMainZone		= listViewMainZone;
+			multiZoneSetting.comboBoxMultiZone		= comboBoxMultiZone;
+			multiZoneSetting.iStrDataIF				= m_iStrDataIF;
+
+			MultiZoneMode.Init(multiZoneSetting);
+		}
+
+		/// <summary>
+		/// initial input setting data
+		/// </summary>
+		void InitInputSetting() {
+			strctInpSettingControl inputSetting = new strctInpSettingControl();
+
+			inputSetting.listViewInpSouceList		= listViewInpSouceList;
+			inputSetting.comboBoxInpDualMode		= comboBoxInpDualMode;
+			inputSetting.comboBoxInpDigitalFilter	= comboBoxInpDigitalFilter;
+			inputSetting.comboBoxInpResolution		= comboBoxInpResolution;
+			inputSetting.comboBoxInpZoneRes			= comboBoxInpZoneRes;
+			inputSetting.comboBoxInpContHDMI		= comboBoxInpContHDMI;
+			inputSetting.comboBoxInpAudioOut		= comboBoxInpAudioOut;
+			inputSetting.comboBoxInpHATS			= comboBoxInpHATS;
+			inputSetting.comboBoxInpVDirect			= comboBoxInpVDirect;
+			inputSetting.imageListInput				= imageListInput;
+			inputSetting.comboBoxInpNight			= comboBoxInpNight;
+			inputSetting.labelDualMono				= labelDualMono;
+			inputSetting.labelDualNight				= labelDualNight;
+			inputSetting.labelDigitalFilter			= labelDigitalFilter;
+			inputSetting.labelInpHATS				= labelInpHATS;
+			inputSetting.labelInpSoundField			= labelInpSoundField;
+			inputSetting.comboBoxInpSoundField		= comboBoxInpSoundField;
+			inputSetting.labelInpPassThrough		= labelInpPassThrough;
+			inputSetting.comboBoxInpPassThrough		= comboBoxInpPassThrough;
+			inputSetting.labelInpSync				= labelInpSync;
+			inputSetting.comboBoxInpSync			= comboBoxInpSync;
+			inputSetting.labelInpZoneResolution		= labelInpZoneResolution;
+			inputSetting.groupInpAudio				= groupInpAudio;
+			inputSetting.groupBoxInpHDMI			= groupBoxInpHDMI;
+			inputSetting.iStrDataIF					= m_iStrDataIF;
+
+			InputMode.Init(inputSetting);
+		}
+
+		/// <summary>
+		/// initial FM/AM tuner setting data
+		/// </summary>
+		void InitTunerSetting() {
+			strctTunerFMAMControl tunerSetting = new strctTunerFMAMControl();
+
+			tunerSetting.listViewFM			= listViewFM;
+			tunerSetting.listViewTnrAM		= listViewTnrAM;
+			tunerSetting.radioButtonTnrAM10	= radioButtonTnrAM10;
+			tunerSetting.radioButtonTnrAM9	= radioButtonAM9;
+			tunerSetting.labelTnrAM			= labelTnrAM;
+			tunerSetting.iStrDataIF			= m_iStrDataIF;
+
+			TunerMode.Init(tunerSetting);
+		}
+
+		/// <summary>
+		/// initial XM/SIRIUS tuner setting data
+		/// </summary>
+		void InitTunerXMSIRIUSSetting() {
+			strctTunerXMSRControl tunerXMSRSetting = new strctTunerXMSRControl();
+
+			tunerXMSRSetting.listViewTnrXM		= listViewTnrXM;
+			tunerXMSRSetting.listViewTnrSIRIUS	= listViewTnrSIRIUS;
+			tunerXMSRSetting.textBoxXMRadioID	= textBoxXMRadioID;
+			tunerXMSRSetting.textBoxSRSiriusID	= textBoxSRSiriusID;
+			tunerXMSRSetting.iStrDataIF			= m_iStrDataIF;
+
+			TunerXMSIRIUSMode.Init(tunerXMSRSetting);
+		}
+
+		/// <summary>
+		/// initial SHOUTcast setting data
+		/// </summary>
+		void InitSHOUTcastSetting() {
+			strctSHOUTCastControl shoutcastSetting = new strctSHOUTCastControl();
+
+			shoutcastSetting.listViewSHOUT	= listViewSHOUT;
+			shoutcastSetting.iStrDataIF		= m_iStrDataIF;
+
+			SHOUTcastMode.Init(shoutcastSetting);
+		}
+
+		/// <summary>
+		/// initial quick click setting data
+		/// </summary>
+		void InitIRCodeSetting() {
+			strctIRCodeControl irCodeSetting = new strctIRCodeControl();
+
+			irCodeSetting.listViewIRInput		= listViewIRInput;
+			irCodeSetting.listViewIRCommon		= listViewIRCommon;
+			irCodeSetting.comboBoxIRMacroNo		= comboBoxIRMacroNo;
+			irCodeSetting.textBoxIRName			= textBoxIRName;
+			irCodeSetting.listViewMacro			= listViewMacro;
+			irCodeSetting.comboBoxIRMacroStep	= comboBoxIRInterval;
+			irCodeSetting.listViewInpSouceList	= listViewInpSouceList;
+			irCodeSetting.iStrDataIF			= m_iStrDataIF;
+
+			IRCodeMode.Init(irCodeSetting);
+		}
+
+		/// <summary>
+		/// initial network setting data
+		/// </summary>
+		void InitNetWorkSetting() {
+			strctNetWorkControl netWorkSetting = new strctNetWorkControl();
+
+			netWorkSetting.textBoxNetName			= labelNetName;
+			netWorkSetting.comboBoxNetIPAuto		= comboBoxNetIPAuto;
+			netWorkSetting.textBoxNetIPAdd			= textBoxNetIPAdd;
+			netWorkSetting.textBoxNetIPAd1			= textBoxNetIPAd1;
+			netWorkSetting.textBoxNetIPAd2			= textBoxNetIPAd2;
+			netWorkSetting.textBoxNetIPAd3			= textBoxNetIPAd3;
+			netWorkSetting.textBoxNetIPAd4			= textBoxNetIPAd4;
+			netWorkSetting.textBoxNetSubnetMask		= textBoxNetSubnetMask;
+			netWorkSetting.textBoxNetSubnet1		= textBoxNetSubnet1;
+			netWorkSetting.textBoxNetSubnet2		= textBoxNetSubnet2;
+			netWorkSetting.textBoxNetSubnet3		= textBoxNetSubnet3;
+			netWorkSetting.textBoxNetSubnet4		= textBoxNetSubnet4;
+			netWorkSetting.textBoxNetGateWay		= textBoxNetGateWay;
+			netWorkSetting.textBoxNetGateway1		= textBoxNetGateway1;
+			netWorkSetting.textBoxNetGateway2		= textBoxNetGateway2;
+			netWorkSetting.textBoxNetGateway3		= textBoxNetGateway3;
+			netWorkSetting.textBoxNetGateway4		= textBoxNetGateway4;
+			netWorkSetting.textBoxNetDNS			= textBoxNetDNS;
+			netWorkSetting.textBoxNetDNS1			= textBoxNetDNS1;
+			netWorkSetting.textBoxNetDNS2			= textBoxNetDNS2;
+			netWorkSetting.textBoxNetDNS3			= textBoxNetDNS3;
+			netWorkSetting.textBoxNetDNS4			= textBoxNetDNS4;
+			netWorkSetting.textBoxNetSecDNS			= textBoxNetSecDNS;
+			netWorkSetting.textBoxNetSecDNS1		= textBoxNetSecDNS1;
+			netWorkSetting.textBoxNetSecDNS2		= textBoxNetSecDNS2;
+			netWorkSetting.textBoxNetSecDNS3		= textBoxNetSecDNS3;
+			netWorkSetting.textBoxNetSecDNS4		= textBoxNetSecDNS4;
+			netWorkSetting.textBoxMACAddress		= labelNetMACAddress;
+			netWorkSetting.comboBoxNetProxyOnOff	= comboBoxNetProxyOnOff;
+			netWorkSetting.textBoxNetProxyAddress	= textBoxNetProxyAddress;
+			netWorkSetting.textBoxNetProxyPort		= textBoxNetProxyPort;
+			netWorkSetting.listViewNetClientConnect	= listViewNetClientConnect;
+			netWorkSetting.comboBoxNetAutoPerm		= comboBoxNetAutoPerm;
+			netWorkSetting.labelNetIpDot1			= labelNetIpDot1;
+			netWorkSetting.labelNetIpDot2			= labelNetIpDot2;
+			netWorkSetting.labelNetIpDot3			= labelNetIpDot3;
+			netWorkSetting.labelNetSubDot1			= labelNetSubDot1;
+			netWorkSetting.labelNetSubDot2			= labelNetSubDot2;
+			netWorkSetting.labelNetSubDot3			= labelNetSubDot3;
+			netWorkSetting.labelNetGADot1			= labelNetGADot1;
+			netWorkSetting.labelNetGADot2			= labelNetGADot2;
+			netWorkSetting.labelNetGADot3			= labelNetGADot3;
+			netWorkSetting.labelNetPriDot1			= labelNetPriDot1;
+			netWorkSetting.labelNetPriDot2			= labelNetPriDot2;
+			netWorkSetting.labelNetPriDot3			= labelNetPriDot3;
+			netWorkSetting.labelNetSecDot1			= labelNetSecDot1;
+			netWorkSetting.labelNetSecDot2			= labelNetSecDot2;
+			netWorkSetting.labelNetSecDot3			= labelNetSecDot3;
+			netWorkSetting.iStrDataIF				= m_iStrDataIF;
+
+			NetWorkMode.Init(netWorkSetting);
+		}
+
+		/// <summary>
+		/// Start: restore the window, let the user pick the receiver, check its interface version
+		/// and set up the pages that its model and destination show.
+		/// </summary>
+		void Form1_Load(object sender, System.EventArgs e) {
+			LoadWindowPosFromReg();
+
+			SelectModel selectDlg = new SelectModel(m_iStrDataIF, (IntPtr)m_hWndSplash);
+			selectDlg.ShowDialog();
+			if(!selectDlg.IsIPSTRSelected()) {
+				ForceClose();
+				return;
+			}
+
+			CheckResult result = CheckIPSTRVersion();
+			if(result == CheckResult.FATAL) {
+				ForceClose();
+				return;
+			}
+
+			int iModelCode, iModelVersion, iDestination;
+			string strModelName;
+			try {
+				m_iStrDataIF.GetIPSTRSpec(out iModelCode, out iModelVersion, out strModelName);
+				m_iStrDataIF.GetIPSTRDestination(out iDestination);
+			}
+			catch {
+				ErrorMsgBox.Show();
+				ForceClose();
+				return;
+			}
+			ModelInfo.Init(iModelCode, iModelVersion, iDestination, strModelName);
+			ShowListviewModeSetting(iDestination);
+
+			if(result == CheckResult.OK) {
+				InitSpeakerSetting();
+				InitSurroundSetting();
+				InitEQSetting();
+				InitMultiZoneSetting();
+				InitInputSetting();
+				InitTunerSetting();
+				InitTunerXMSIRIUSSetting();
+				InitSHOUTcastSetting();
+				InitIRCodeSetting();
+				InitNetWorkSetting();
+				InitSystemSetting();
+			}
+			else {
+				// a receiver whose interface version is not this program's: firmware update only
+				ChangeMaintenanceMode();
+			}
+
+			m_iStrDataIF.IPSTRDiscovered += new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDataIF_IPSTRDiscovered);
+			m_iStrDataIF.IPSTRRemoved += new _IIPSTRSettingsEvents_IPSTRRemovedEventHandler(IPSTRDataIF_IPSTRRemoved);
+		}
+
+		/// <summary>
+		/// Undo what Form1_Load set up: the receiver's events and the data interface.
+		/// </summary>
+		void releaseDeviceHandler() {
+			m_iStrDataIF.IPSTRDiscovered -= new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDataIF_IPSTRDiscovered);
+			m_iStrDataIF.IPSTRRemoved -= new _IIPSTRSettingsEvents_IPSTRRemovedEventHandler(IPSTRDataIF_IPSTRRemoved);
+			try {
+				m_iStrDataIF.Terminate();
+			}
+			catch {
+			}
 		}
 
 		/// <summary>

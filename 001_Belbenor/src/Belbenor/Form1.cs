@@ -39,6 +39,7 @@ namespace Belbenor
         /// </summary>
         private const int MF_BYPOSITION = 0x00000400;
         private const int MF_BYCOMMAND = 0x00000000;
+        private const int MF_STRING = 0x00000000;
 
         /// <summary>
         /// Declared uint because 0x80045003 exceeds int.MaxValue. An HRESULT held as int never

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using IPSTRDataIFLib;
+using ZenmeZo;
 
 namespace Belbenor
 {

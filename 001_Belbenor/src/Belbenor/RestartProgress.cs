@@ -25,6 +25,22 @@ namespace Belbenor
         private System.ComponentModel.IContainer components;
         private Label labelMessage;
 
+        public RestartProgress(IPSTRSettings DataIF)
+        {
+            m_DataIF = DataIF;
+            InitializeComponent();
+
+            // The dialog closes only when the receiver is found again.
+            RemoveMenu(GetSystemMenu(Handle, 0), SC_CLOSE, MF_BYCOMMAND);
+            m_DataIF.IPSTRDiscovered += new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
+        }
+
+        private void CloseDlalog()
+        {
+            m_DataIF.IPSTRDiscovered -= new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
+            Close();
+        }
+
         private void IPSTRDiscovered(int nCookie, string strModelName, string strIPAddr)
         {
             // Set before closing so that IsIPSTRFound reports true to the caller once the dialog

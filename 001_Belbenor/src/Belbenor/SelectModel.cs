@@ -212,6 +212,23 @@ namespace Belbenor
         // パブリックフォーム
         /////////////////////////////////////////////////////////////////////////
 
+        public SelectModel(IPSTRSettings DataIF, IntPtr hWndSplash)
+        {
+            m_DataIF = DataIF;
+            m_hWndSplash = hWndSplash;
+            InitializeComponent();
+
+            m_DataIF.IPSTRDiscovered += new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
+            m_DataIF.SearchCompleted += new _IIPSTRSettingsEvents_SearchCompletedEventHandler(SearchCompleted);
+        }
+
+        void CloseDlalog()
+        {
+            m_DataIF.IPSTRDiscovered -= new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
+            m_DataIF.SearchCompleted -= new _IIPSTRSettingsEvents_SearchCompletedEventHandler(SearchCompleted);
+            Close();
+        }
+
         public bool IsIPSTRSelected()
         {
             return m_bIPSTRSelected;

@@ -11,6 +11,23 @@ using IIPSTRSETTINGS = IPSTRDataIFLib.IIPSTRSettings;
 namespace Belbenor
 {
     /// <summary>
+    /// The AM step selector that ModelInfo.GetTunerAMStep takes.
+    /// </summary>
+    enum AMFreqStepIndex
+    {
+        Step9K = 0,
+        Step10K = 1,
+    };
+
+    /// <summary>
+    /// Where the settings are read from: 1 is the receiver itself, 0 the library's buffer.
+    /// </summary>
+    enum StreamingCodes
+    {
+        IDS_IPSTR_FE0 = 1,
+    };
+
+    /// <summary>
     /// This class holds the FM and AM preset tables, their in-place cell editors, and the transfer
     /// to and from the settings interface. Each table row is one preset. The columns follow ParamFM
     /// or ParamAM.

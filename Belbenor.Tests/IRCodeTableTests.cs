@@ -1,0 +1,32 @@
+using Xunit;
+
+namespace Belbenor.Tests
+{
+    /// <summary>
+    /// The Quick Click code tables, looked up through the manager that IRCodeSetting uses.
+    /// </summary>
+    public class IRCodeTableTests
+    {
+        [Fact]
+        public void EachDestinationTableGivesABrandsCodes()
+        {
+            string[] codes;
+            IRCodeManager us = new ZenmeZo.IRCode_US();
+            Assert.Equal(0, us.GetPPCodeLists("TV", "ADMIRAL", out codes));
+            Assert.Equal(new[] { "8002", "8009", "8014", "8104", "8121" }, codes);
+
+            IRCodeManager eu = new IRCode_EU();
+            Assert.Equal(0, eu.GetPPCodeLists("TV", "DAEWOO", out codes));
+            Assert.Equal(new[] { "8067", "8074", "8119", "8120" }, codes);
+
+            IRCodeManager jpn = new IRCode_JPN();
+            Assert.Equal(0, jpn.GetPPCodeLists("TV", "TOSHIBA", out codes));
+            Assert.Equal(3, codes.Length);
+            int nCode;
+            Assert.Equal(0, jpn.GetPPCode(0, 7, 2, out nCode));
+            Assert.Equal((int)FUNCTION_INDEX.TV_TOSHIBA_3, nCode);
+
+            Assert.Equal(-1, jpn.GetPPCodeLists("TV", "NO SUCH BRAND", out codes));
+        }
+    }
+}
