@@ -467,11 +467,13 @@ namespace Belbenor {
 				InitSurroundSetting();
 				InitEQSetting();
 				InitMultiZoneSetting();
+				MultiZoneMode.Set12VListViewItem(iDestination);
 				InitInputSetting();
 				InitTunerSetting();
 				InitTunerXMSIRIUSSetting();
 				InitSHOUTcastSetting();
 				InitIRCodeSetting();
+				IRCodeMode.SetIRMacroSettingListViewItem();
 				InitNetWorkSetting();
 				InitSystemSetting();
 			}
