@@ -19,6 +19,10 @@ UINT PostMessage(intptr_t hwnd, int msg, intptr_t wParam, intptr_t lParam)
     static Display *display;
     XEvent event;
 
+    /* Windows posts a message for no window to the thread's queue, where no window sees it;
+       X11 would take window 0 for the one under the pointer. */
+    if (hwnd == 0)
+        return 1;
     if (display == NULL && (display = XOpenDisplay(NULL)) == NULL)
         return 0;
     memset(&event, 0, sizeof(event));

@@ -528,6 +528,10 @@ namespace Belbenor {
 			//
 			// NOTE:FormS.Show() call this function after Visible property is set to true;
 			//
+			// Mono raises Shown even after Form1_Load closed the form.
+			if(bForceClose) {
+				return;
+			}
 
 			RefreshFirmwareUpdate(0);
 
@@ -564,6 +568,7 @@ namespace Belbenor {
                 {
                     tabControlSetting.TabPages[0].Dispose();
                 }
+				tabControlSetting.TabPages[0].Show();
 			}
 			listViewSetting.Focus();
 			m_bSpkSeatingPositionEnable = true;
@@ -618,11 +623,11 @@ namespace Belbenor {
 				}
 				else {
 					m.Result = (IntPtr)(IsParamUpdated() ? 0 : 1);
-                    PostMessage(this.Handle, WM_USER_SPLASH, (IntPtr)0, (IntPtr)0);
+                    PostMessage(this.Handle, (int)WM_USER_CLOSE, (IntPtr)0, (IntPtr)0);
 				}
 				return;
 			}
-			else if(m.Msg == 1025) {
+			else if(m.Msg == WM_USER_CLOSE) {
 				Close();
 				return;
 			}

@@ -23,11 +23,10 @@ namespace Belbenor
         private const UInt32 WM_QUERYENDSESSION = 0x0011;
         private const UInt32 WM_INITMENUPOPUP = 0x0117;
         /// <summary>
-        /// Same value as WM_USER_SPLASH, WM_USER + 1. A message in the WM_USER range means
-        /// something only to the window that receives it, so these two stay distinct only while
-        /// they go to different windows.
+        /// The window's request to itself to close. Kept clear of WM_USER + 1, which Mono's
+        /// WinForms sends a window when the pointer enters it.
         /// </summary>
-        private const UInt32 WM_USER_CLOSE = 0x400 + 1;
+        private const UInt32 WM_USER_CLOSE = 0x400 + 0x10;
         /// <summary>
         /// Custom system-menu command IDs must stay below 0xF000 (61440), where the system's own
         /// SC_ commands begin. 10000 is under that limit.
