@@ -1,0 +1,153 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IPSTRDataIFLib;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Belbenor.Tests
+{
+    /// <summary>
+    /// The program's main window started as Program.Main starts it, against the stand-in receiver
+    /// that the environment describes. "First discovered only" is set, as a user sets it, so the
+    /// receiver is picked without the list.
+    /// </summary>
+    internal sealed class Started : IDisposable
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public readonly Form1 Form;
+
+        /// <summary>
+        /// The program finds ZenmeZo.ini beside its entry assembly. Under the test runner there is
+        /// none, so this assembly (beside Belbenor.exe, with an empty Main) is made the entry.
+        /// </summary>
+        static Started()
+        {
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(Started).Assembly.Location);
+            }
+        }
+
+        private static void Main()
+        {
+        }
+
+        public Started(string destination = "UC", string model = "A64", string ifSpec = "1", string mode = "0")
+        {
+            Environment.SetEnvironmentVariable("BELBENOR_RCV_DEST", destination);
+            Environment.SetEnvironmentVariable("BELBENOR_RCV_MODEL", model);
+            Environment.SetEnvironmentVariable("BELBENOR_RCV_IFSPEC", ifSpec);
+            Environment.SetEnvironmentVariable("BELBENOR_RCV_MODE", mode);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+            {
+                key.SetValue("FirstlyDiscoveredOnly", 1);
+                key.SetValue("ChangeAvReceiver", 0);
+            }
+            Form = new Form1(new string[0]);
+            Form.Show();
+        }
+
+        /// <summary>
+        /// Runs the message loop until done says so, or the time is up. (Application.DoEvents
+        /// never returns here: the speaker list's drawing keeps asking to be drawn again.)
+        /// </summary>
+        public static bool Pump(Func<bool> done, int milliseconds = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            ApplicationContext loop = new ApplicationContext();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                if (done() || DateTime.Now > end)
+                {
+                    timer.Stop();
+                    loop.ExitThread();
+                }
+            };
+            timer.Start();
+            Application.Run(loop);
+            return done();
+        }
+
+        /// <summary>The program's own registry key, as SelectModel names it.</summary>
+        public static string RegistryPath
+        {
+            get
+            {
+                Func<string, string> name = field => (string)typeof(SelectModel).GetField(field, Members).GetValue(null);
+                return @"Software\" + name("REG_VENDORNAME") + @"\" + name("REG_PRODUCTNAME");
+            }
+        }
+
+        public IPSTRSettings Receiver { get { return Get<IPSTRSettings>("m_iStrDataIF"); } }
+
+        public T Get<T>(string field)
+        {
+            return Get<T>(Form, field);
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, Members).GetValue(owner);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return Call(Form, method, args);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethods(Members).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// While the next action runs, presses the button with this text on each dialog that
+        /// opens over the main window (message boxes, the program's own dialogs).
+        /// </summary>
+        public static Timer Answer(params string[] buttons)
+        {
+            int next = 0;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
+                {
+                    Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == buttons[next] && b.Enabled);
+                    if (button != null)
+                    {
+                        button.PerformClick();
+                        if (++next == buttons.Length) timer.Stop();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child)) yield return grandChild;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed)
+            {
+                typeof(Form1).GetField("bForceClose", Members).SetValue(Form, true);
+                Form.Close();
+                Form.Dispose();
+            }
+        }
+    }
+}
