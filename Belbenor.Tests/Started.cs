@@ -48,6 +48,8 @@ namespace Belbenor.Tests
                 key.SetValue("FirstlyDiscoveredOnly", 1);
                 key.SetValue("ChangeAvReceiver", 0);
             }
+            // the receiver's events reach this thread, as a UI thread's
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new Form1(new string[0]);
             Form.Show();
         }
