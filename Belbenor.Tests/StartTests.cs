@@ -19,5 +19,48 @@ namespace Belbenor.Tests
                 Assert.False((bool)app.Call("IsParamUpdated"));
             }
         }
+    
+        [Fact]
+        public void VersionCheckComparesTheReceiverWithZenmeZoIni()
+        {
+            using (Started app = new Started())
+            {
+                // ZenmeZo.ini holds 1 and 1
+                Assert.Equal("OK", CheckWith(app, "1"));
+                Assert.Equal("UPPER", CheckWith(app, "0"));
+                Assert.Equal("LOWER", CheckWith(app, "2"));
+
+                // a receiver that cannot be asked: the message box, then FATAL
+                app.Form.GetType().GetField("m_iStrDataIF", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(app.Form, new IPSTRSettingsClass());
+                using (Timer ok = Started.Answer("OK"))
+                {
+                    Assert.Equal("FATAL", app.Call("CheckIPSTRVersion").ToString());
+                }
+            }
+        }
+
+        [Fact]
+        public void AReceiverOfAnotherInterfaceVersionStartsInMaintenanceMode()
+        {
+            using (Started app = new Started(ifSpec: "2"))
+            {
+                Assert.True(app.Get<bool>("m_bMaintenanceMode"));
+                Assert.Equal(1, app.Get<TabControl>("tabControlSetting").TabCount);
+                Assert.False(app.Get<Button>("buttonMainRead").Enabled);
+                Assert.False(app.Get<Button>("buttonMainWrite").Enabled);
+            }
+        }
+
+        private static string CheckWith(Started app, string ifSpec)
+        {
+            System.Environment.SetEnvironmentVariable("BELBENOR_RCV_IFSPEC", ifSpec);
+            IPSTRSettings receiver = new IPSTRSettingsClass();
+            receiver.Init();
+            receiver.SelectModel(1);
+            app.Form.GetType().GetField("m_iStrDataIF", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(app.Form, receiver);
+            return app.Call("CheckIPSTRVersion").ToString();
+        }
     }
 }
