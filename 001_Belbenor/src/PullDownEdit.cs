@@ -106,8 +106,8 @@ internal class PullDownEdit
         m_PullDownEdit.SelectedIndex = iFlag;
         m_PullDownEdit.DropDownStyle = ComboBoxStyle.DropDownList;
 
-        m_PullDownEdit.BringToFront();
         LV.Controls.Add(m_PullDownEdit);
+        m_PullDownEdit.BringToFront();
         m_PullDownEdit.Focus();
 
         // Handlers are attached after SelectedIndex is set, so the initial selection does not fire

@@ -3180,6 +3180,7 @@ namespace Belbenor
         /// <param name="e">DrawListViewSubItemEventArgs</param>
         public void DrawIcon(object sender, DrawListViewSubItemEventArgs e)
         {
+            // Only changes are set: Mono's list view redraws on every set, even of the same value.
             // FAeĂ
             const int red = 217;
             const int green = 231;
@@ -3187,16 +3188,16 @@ namespace Belbenor
 
             // Even rows get a light blue background and odd rows get the default one.
             Color bgColor = e.ItemIndex % 2 == 0 ? Color.FromArgb(red, green, blue) : Color.Empty;
-            e.Item.SubItems[(int)Param.Function].Font = IndivFont;
+            if (e.Item.SubItems[(int)Param.Function].Font != IndivFont) e.Item.SubItems[(int)Param.Function].Font = IndivFont;
             // Sets the font for the columns from Name up to, but not including, SW Level.
             for (int i = (int)Param.Name; i < (int)Param.SWLevel; i++)
             {
-                e.Item.SubItems[i].Font = IndivFont;
+                if (e.Item.SubItems[i].Font != IndivFont) e.Item.SubItems[i].Font = IndivFont;
             }
 
             if (e.ColumnIndex == (int)Param.Icon)
             {
-                e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
+                if (e.Item.SubItems[e.ColumnIndex].BackColor != bgColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
                 Rectangle bounds = e.Item.SubItems[(int)Param.Icon].Bounds;
 
                 Point iconPos = new Point();
@@ -3240,7 +3241,7 @@ namespace Belbenor
             }
             else
             {
-                e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
+                if (e.Item.SubItems[e.ColumnIndex].BackColor != bgColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
                 // Every column except Icon is drawn by the list view itself.
                 e.DrawDefault = true;
             }

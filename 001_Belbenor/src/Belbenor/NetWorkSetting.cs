@@ -927,6 +927,7 @@ namespace Belbenor
 		/// <param name="e">dummy</param>
 		public void DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
+			// Only changes are set: Mono's list view redraws on every set, even of the same value.
 			Color dummyColor;
 			if (m_ConnectionPermit && m_Item.Length <= m_iMaxClientSize)
 			{
@@ -936,11 +937,11 @@ namespace Belbenor
 			{
 				dummyColor = Color.Gray;
 			}
-			((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
+			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != dummyColor) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
 
 			if (e.ItemIndex % 2 == 0)
 			{
-				e.SubItem.BackColor = Color.FromArgb(0xD9, 0xE7, 0xF7);
+				if (e.SubItem.BackColor != Color.FromArgb(0xD9, 0xE7, 0xF7)) e.SubItem.BackColor = Color.FromArgb(0xD9, 0xE7, 0xF7);
 			}
 
 			// Lets the list view draw the cell itself with the colours set above.

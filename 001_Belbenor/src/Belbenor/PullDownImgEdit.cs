@@ -52,10 +52,10 @@ namespace Belbenor
             // not raise Choiced. nItemId must be below the item count.
             m_PullDownEdit.SelectedIndex = iItemId;
             m_PullDownEdit.DropDownStyle = ComboBoxStyle.DropDownList;
-            m_PullDownEdit.BringToFront();
 
             // Add the combo box to the list view.
             LV.Controls.Add(m_PullDownEdit);
+            m_PullDownEdit.BringToFront();
 
             // Add an event handler for the DrawItem event.
             m_PullDownEdit.DrawItem += new DrawItemEventHandler(m_PullDownEdit_DrawItem);

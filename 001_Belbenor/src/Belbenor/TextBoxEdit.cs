@@ -20,8 +20,8 @@ namespace Belbenor
             m_TextBoxEdit.MaxLength = MaxLength;
             // This runs before the box is added to the list view, so it may not put the box on
             // top.
-            m_TextBoxEdit.BringToFront();
             LV.Controls.Add(m_TextBoxEdit);
+            m_TextBoxEdit.BringToFront();
             m_TextBoxEdit.TextChanged += new EventHandler(m_TextBoxEdit_TextChanged);
             m_TextBoxEdit.LostFocus += new EventHandler(m_TextBoxEdit_LostFocus);
 

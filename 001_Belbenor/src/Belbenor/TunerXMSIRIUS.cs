@@ -1074,19 +1074,20 @@ namespace Belbenor
 
 		public void DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
+			// Only changes are set: Mono's list view redraws on every set, even of the same value.
 
 			// The colouring depends on the selected tab rather than on the sender list, and it
 			// uses the row of the last edited cell.
 			if (m_iTabIndex == (int)TabIdex.XM)
 			{
-				((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorXMWaiting;
-				((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorXMWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != m_colorXMWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorXMWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != m_colorXMWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorXMWaiting;
 
 			}
 			else
 			{
-				((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorSIRIUSWaiting;
-				((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorSIRIUSWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != m_colorSIRIUSWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorSIRIUSWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != m_colorSIRIUSWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorSIRIUSWaiting;
 			}
 
 
@@ -1094,7 +1095,7 @@ namespace Belbenor
 			// alternate row background.
 			if (e.ItemIndex % 2 == 0)
 			{
-				e.SubItem.BackColor = Color.FromArgb(0xD9, 0xE7, 0xF7);
+				if (e.SubItem.BackColor != Color.FromArgb(0xD9, 0xE7, 0xF7)) e.SubItem.BackColor = Color.FromArgb(0xD9, 0xE7, 0xF7);
 			}
 
 			e.DrawDefault = true;

@@ -26,10 +26,10 @@ namespace Belbenor
 			m_numericUpDownEdit.Increment = Increment;
 			m_numericUpDownEdit.Location = m_LVSubItem.Bounds.Location;
 			m_numericUpDownEdit.Size = m_LVSubItem.Bounds.Size;
-			m_numericUpDownEdit.BringToFront();
 			m_numericUpDownEdit.ReadOnly = true;
 			m_numericUpDownEdit.BackColor = Color.White;
 			LV.Controls.Add(m_numericUpDownEdit);
+			m_numericUpDownEdit.BringToFront();
 			m_bFeetMode = FeetMode;
 
 			m_numericUpDownEdit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;

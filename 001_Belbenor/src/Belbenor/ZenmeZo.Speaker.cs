@@ -1670,6 +1670,7 @@ namespace Belbenor
         /// <param name="e"></param>
         public void DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
+            // Only changes are set: Mono's list view redraws on every set, even of the same value.
             bool bDraw;
             // Rows missing from the layout are drawn light gray in the regular font.
             bDraw = this.bSpeakerCapable[this.m_SpkSpeakerPattern[this.m_TablePosition.TabIndex].GetData(), e.ItemIndex];
@@ -1683,35 +1684,35 @@ namespace Belbenor
             {
                 case 0://Front L
                     bDistanceColorChangeToGray = (this.bSpeakerCapable[this.m_SpkSpeakerPattern[this.m_TablePosition.TabIndex].GetData(), 8] == false || bDraw == false);
-                    e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
+                    if (e.SubItem.BackColor != Color.FromArgb(217, 231, 247)) e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
                     break;
                 case 1://Center
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
                     break;
                 case 2://Front R
                     bDistanceColorChangeToGray = (this.bSpeakerCapable[this.m_SpkSpeakerPattern[this.m_TablePosition.TabIndex].GetData(), 8] == false || bDraw == false);
-                    e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
+                    if (e.SubItem.BackColor != Color.FromArgb(217, 231, 247)) e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
                     break;
                 case 3://Surround L
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
                     break;
                 case 4://Surround R
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
-                    e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
+                    if (e.SubItem.BackColor != Color.FromArgb(217, 231, 247)) e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
                     break;
                 case 5://Surround Back
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
                     break;
                 case 6://Surround Back L
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
-                    e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
+                    if (e.SubItem.BackColor != Color.FromArgb(217, 231, 247)) e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
                     break;
                 case 7://Surround Back R
                     bDistanceColorChangeToGray = (bFrontSmall == true || bDraw == false);
                     break;
                 case 8://Sub Woofer
                     bDistanceColorChangeToGray = true;
-                    e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
+                    if (e.SubItem.BackColor != Color.FromArgb(217, 231, 247)) e.SubItem.BackColor = Color.FromArgb(217, 231, 247);
                     break;
                 default:
                     break;
@@ -1763,8 +1764,8 @@ namespace Belbenor
                     ft = this.m_BoldFont;
                 }
             }
-            e.SubItem.ForeColor = cl;
-            e.SubItem.Font = ft;
+            if (e.SubItem.ForeColor != cl) e.SubItem.ForeColor = cl;
+            if (e.SubItem.Font != ft) e.SubItem.Font = ft;
 
             if (e.ColumnIndex == 0)
             {
