@@ -142,6 +142,17 @@ namespace Belbenor.Tests
             }
         }
 
+        /// <summary>
+        /// Write to receiver, as the button does, answering its question Yes.
+        /// </summary>
+        public void Write()
+        {
+            using (Answer("Yes"))
+            {
+                Call(Form, "buttonMainWrite_Click", null, EventArgs.Empty);
+            }
+        }
+
         public void Dispose()
         {
             if (!Form.IsDisposed)

@@ -1,0 +1,110 @@
+using System;
+using System.Windows.Forms;
+using IPSTRDataIFLib;
+using Xunit;
+
+namespace Belbenor.Tests
+{
+    /// <summary>
+    /// Each page: an edit made on its controls marks it changed, and Write puts it into the
+    /// receiver's memory.
+    /// </summary>
+    public class PageTests
+    {
+        private static void Choose(ComboBox combo, string item)
+        {
+            combo.SelectedIndex = combo.Items.IndexOf(item);
+        }
+
+        [Fact]
+        public void SpeakerEditsReachTheReceiver()
+        {
+            using (Started app = new Started())
+            {
+                Choose(app.Get<ComboBox>("comboBoxSpkDistanceUnit"), "feet");
+                Choose(app.Get<ComboBox>("comboBoxSpkSpkInpedance"), "8ohm");
+                Assert.True(app.Get<Speaker>("SpeakerMode").IsParamUpdated());
+
+                app.Write();
+
+                SPEAKER_SETTINGS speaker;
+                app.Receiver.GetSpeakerSettings(out speaker, 1);
+                Assert.NotEqual(0, speaker.m_Common.m_nDistanceUnit);
+                Assert.NotEqual(0, speaker.m_Common.m_nSpeakerImpedance);
+                Assert.Equal("feet", app.Get<ComboBox>("comboBoxSpkDistanceUnit").Text);
+                Assert.False(app.Get<Speaker>("SpeakerMode").IsParamUpdated());
+            }
+        }
+
+        [Fact]
+        public void SurroundEditsReachTheReceiver()
+        {
+            using (Started app = new Started())
+            {
+                ComboBox mode = app.Get<ComboBox>("comboBoxSurrAFDEnhSurMode");
+                mode.SelectedIndex = mode.Items.Count - 1;
+                Assert.True(app.Get<Surround>("SurroundMode").IsParamUpdated());
+
+                app.Write();
+
+                SURROUND_SETTINGS surround;
+                app.Receiver.GetSurroundSettings(out surround, 1);
+                Assert.NotEqual(0, surround.m_nEnhanced_Surround_Mode);
+                Assert.Equal(mode.Items.Count - 1, mode.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void EQSliderAndNumberStayInStepAndReachTheReceiver()
+        {
+            using (Started app = new Started())
+            {
+                TrackBar bass = app.Get<TrackBar>("trackBarEQSrBass");
+                NumericUpDown bassNumber = app.Get<NumericUpDown>("numericUpDownEQSrBass");
+                bassNumber.Value = 3;
+                Assert.Equal(3, bass.Value);
+
+                app.Write();
+
+                EQ_SETTINGS eq;
+                app.Receiver.GetEQSettings(out eq, 1);
+                Assert.Equal(6, eq.m_nEQ_SurroundBass);
+            }
+        }
+
+        [Fact]
+        public void MultiZoneTriggersReachTheReceiver()
+        {
+            using (Started app = new Started())
+            {
+                ComboBox zone2 = app.Get<ComboBox>("comboBox12VZone2");
+                zone2.SelectedIndex = zone2.Items.Count - 1;
+                Assert.True(app.Get<MultiZone>("MultiZoneMode").IsParamUpdated());
+
+                app.Write();
+
+                TRIGGER_SETTINGS trigger;
+                app.Receiver.Get12VTriggerSettings(out trigger, 1);
+                Assert.NotEqual(0, trigger.m_nZone2_12VTrigger);
+                Assert.Equal(zone2.Items.Count - 1, zone2.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void InputGlobalSettingsReachTheReceiver()
+        {
+            using (Started app = new Started())
+            {
+                ComboBox dualMono = app.Get<ComboBox>("comboBoxInpDualMode");
+                dualMono.SelectedIndex = dualMono.Items.Count - 1;
+                Assert.True(app.Get<InputSetting>("InputMode").IsParamGlobalUpdated());
+
+                app.Write();
+
+                GLOBAL_INPUT_SETTINGS global;
+                app.Receiver.GetGrobalInputSettings(out global, 1);
+                Assert.NotEqual(0, global.m_nAudio_DualMono);
+            }
+        }
+    }
+}
