@@ -37,6 +37,25 @@ namespace Belbenor.Tests
         }
 
         [Fact]
+        public void SeatingNameLosesTheCharactersItCannotContain()
+        {
+            using (Started app = new Started())
+            {
+                using (Started.Answer("OK"))
+                {
+                    app.Get<TextBox>("textBoxSpkSeatingPosition").Text = "Sofa*|";
+                }
+                Assert.Equal("Sofa", app.Get<TextBox>("textBoxSpkSeatingPosition").Text);
+
+                app.Write();
+
+                SPEAKER_SETTINGS speaker;
+                app.Receiver.GetSpeakerSettings(out speaker, 1);
+                Assert.Equal("Sofa", speaker.m_Pos[0].m_strPosition_Name);
+            }
+        }
+
+        [Fact]
         public void SurroundEditsReachTheReceiver()
         {
             using (Started app = new Started())

@@ -1862,8 +1862,9 @@ namespace Belbenor
         }
 
         /// <summary>
-        /// Returns true when the name was accepted. The "^" character is removed from the text, and
-        /// the resulting text-change event then stores the cleaned name.
+        /// Returns true when the name was accepted. "^" and the characters the message names
+        /// (\ / : * &lt; &gt; |) are removed from the text, and the resulting text-change event then
+        /// stores the cleaned name.
         /// </summary>
         public bool PositionNameChanged(object sender, EventArgs e)
         {
@@ -1871,9 +1872,10 @@ namespace Belbenor
             if (this.m_bPosNameChangeEnable)
             {
                 string name = ((TextBox)sender).Text;
-                if (name.Contains("^"))
+                char[] invalid = { '^', '\\', '/', ':', '*', '<', '>', '|' };
+                if (name.IndexOfAny(invalid) >= 0)
                 {
-                    ((TextBox)sender).Text = name.Replace("^", "");
+                    ((TextBox)sender).Text = string.Concat(name.Split(invalid));
                     MessageBox.Show(Belbenor.Properties.Resources.CantContain, "Speaker Settings");
                 }
                 else
