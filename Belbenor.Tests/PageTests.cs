@@ -51,7 +51,7 @@ namespace Belbenor.Tests
 
                 SPEAKER_SETTINGS speaker;
                 app.Receiver.GetSpeakerSettings(out speaker, 1);
-                Assert.Equal("Sofa", speaker.m_Pos[0].m_strPosition_Name);
+                Assert.Equal("Sofa", speaker.m_Pos[0].m_strPosition_Name.Trim());
             }
         }
 

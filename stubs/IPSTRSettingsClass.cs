@@ -92,9 +92,9 @@ namespace IPSTRDataIFLib
         /// </summary>
         private void SeedReceiver()
         {
-            string[] functions = { "VIDEO 1", "VIDEO 2", "BD", "DVD", "SAT", "TV", "SA-CD/CD", "MD", "TAPE", "PHONO",
-                "MULTI IN", "HDMI 1", "HDMI 2", "HDMI 3", "HDMI 4", "HDMI 5", "HDMI 6", "TUNER", "DMPORT", "SERVER",
-                "HOME NET", "USB" };
+            string[] functions = { "Video 1", "Video 2", "BD", "DVD", "SAT", "TV", "SA-CD/CD", "MD", "Tape", "Phono",
+                "Multi In", "HDMI 1", "HDMI 2", "HDMI 3", "HDMI 4", "HDMI 5", "HDMI 6", "Tuner", "DMPORT", "Server",
+                "Home Net", "USB" };
             INDIVIDUAL_INPUT_SETTINGS input = (INDIVIDUAL_INPUT_SETTINGS)m_Receiver[typeof(INDIVIDUAL_INPUT_SETTINGS)];
             for (int i = 0; i < input.m_Input.Length; i++)
             {
@@ -108,6 +108,20 @@ namespace IPSTRDataIFLib
                 speaker.m_Pos[i].m_strPosition_Name = "Position " + (i + 1);
             }
             m_Receiver[typeof(SPEAKER_SETTINGS)] = speaker;
+
+            SURROUND_SETTINGS surround = (SURROUND_SETTINGS)m_Receiver[typeof(SURROUND_SETTINGS)];
+            surround.m_nCinemaStudioEXA_Level = surround.m_nCinemaStudioEXB_Level = surround.m_nCinemaStudioEXC_Level = 20;
+            m_Receiver[typeof(SURROUND_SETTINGS)] = surround;
+
+            // Unnamed presets hold eight spaces.
+            FM_TUNER_SETTINGS fm = (FM_TUNER_SETTINGS)m_Receiver[typeof(FM_TUNER_SETTINGS)];
+            AM_TUNER_SETTINGS am = (AM_TUNER_SETTINGS)m_Receiver[typeof(AM_TUNER_SETTINGS)];
+            for (int i = 0; i < fm.m_FM.Length; i++)
+            {
+                fm.m_FM[i].m_strName = am.m_AM[i].m_strName = "        ";
+            }
+            m_Receiver[typeof(FM_TUNER_SETTINGS)] = fm;
+            m_Receiver[typeof(AM_TUNER_SETTINGS)] = am;
 
             // Channels 1 to 20 can be received, on XM and on SIRIUS.
             XM_TUNER_AVAILABLE_STAUTS xm = (XM_TUNER_AVAILABLE_STAUTS)m_Receiver[typeof(XM_TUNER_AVAILABLE_STAUTS)];
@@ -124,6 +138,12 @@ namespace IPSTRDataIFLib
             }
             m_Receiver[typeof(XM_TUNER_AVAILABLE_STAUTS)] = xm;
             m_Receiver[typeof(SIRIUS_TUNER_AVAILABLE_STAUTS)] = sirius;
+
+            // The common Quick Click slots: a TV, a projector and a light.
+            IR_CODE_PRESET_SETTINGS irCode = (IR_CODE_PRESET_SETTINGS)m_Receiver[typeof(IR_CODE_PRESET_SETTINGS)];
+            irCode.m_Projector.m_nCategory = 1;
+            irCode.m_Light.m_nCategory = 9;
+            m_Receiver[typeof(IR_CODE_PRESET_SETTINGS)] = irCode;
 
             string[] octets = m_strAddress.Split('.');
             NETWORK_SETTINGS network = (NETWORK_SETTINGS)m_Receiver[typeof(NETWORK_SETTINGS)];

@@ -469,6 +469,7 @@ namespace Belbenor {
 				InitMultiZoneSetting();
 				MultiZoneMode.Set12VListViewItem(iDestination);
 				InitInputSetting();
+				InputMode.SetInputSettingListViewItem(iDestination);
 				InitTunerSetting();
 				InitTunerXMSIRIUSSetting();
 				InitSHOUTcastSetting();
