@@ -153,6 +153,32 @@ namespace Belbenor.Tests
             }
         }
 
+        /// <summary>
+        /// Edits a list cell as a user does: the row selected, a click on the cell, the in-place
+        /// editor that opens, a value given to it, and Enter.
+        /// </summary>
+        public void EditCell(string list, int row, int column, Action<Control> edit)
+        {
+            GoTo(list);
+            ListView view = Get<ListView>(list);
+            view.Items[row].Selected = true;
+            System.Drawing.Rectangle cell = view.Items[row].SubItems[column].Bounds;
+            Call(Form, list + "_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            Call(Form, list + "_BeforeLabelEdit", view, new LabelEditEventArgs(row));
+            Control editor = view.Controls.Cast<Control>().Last();
+            edit(editor);
+            Call(Form, "Form1_KeyUp", Form, new KeyEventArgs(Keys.Return));
+        }
+
+        /// <summary>Shows the page that holds this control, as a click on its mode does.</summary>
+        public void GoTo(string control)
+        {
+            Control page = Get<Control>(control);
+            while (!(page is TabPage) || page.Parent != Get<TabControl>("tabControlSetting")) page = page.Parent;
+            Get<TabControl>("tabControlSetting").SelectedTab = (TabPage)page;
+            Pump(() => false, 300);
+        }
+
         public void Dispose()
         {
             if (!Form.IsDisposed)

@@ -165,6 +165,8 @@ internal class PullDownEdit
     {
         if (m_PullDownEdit != null)
         {
+            // Going away is no loss of focus to report: under Mono it would destroy the editor again.
+            m_PullDownEdit.LostFocus -= new System.EventHandler(this.m_PullDownEdit_LostFocus);
             m_PullDownEdit.Dispose();
             m_PullDownEdit = null;
         }

@@ -136,6 +136,8 @@ namespace Belbenor
             // Finish editing cell, and clean up.
             if (m_PullDownEdit != null)
             {
+                // Going away is no loss of focus to report: under Mono it would destroy the editor again.
+                m_PullDownEdit.LostFocus -= new EventHandler(m_PullDownEdit_LostFocus);
                 m_PullDownEdit.Dispose();
                 // Nulled so that a second Destroy call does nothing.
                 m_PullDownEdit = null;

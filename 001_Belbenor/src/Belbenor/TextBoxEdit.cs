@@ -18,8 +18,6 @@ namespace Belbenor
             m_TextBoxEdit.Size = LVSBITM.Bounds.Size;
             m_TextBoxEdit.Text = strData;
             m_TextBoxEdit.MaxLength = MaxLength;
-            // This runs before the box is added to the list view, so it may not put the box on
-            // top.
             LV.Controls.Add(m_TextBoxEdit);
             m_TextBoxEdit.BringToFront();
             m_TextBoxEdit.TextChanged += new EventHandler(m_TextBoxEdit_TextChanged);
@@ -86,6 +84,8 @@ namespace Belbenor
         {
             if (m_TextBoxEdit != null)
             {
+                // Going away is no loss of focus to report: under Mono it would destroy the editor again.
+                m_TextBoxEdit.LostFocus -= new EventHandler(m_TextBoxEdit_LostFocus);
                 m_TextBoxEdit.Dispose();
                 m_TextBoxEdit = null;
             }

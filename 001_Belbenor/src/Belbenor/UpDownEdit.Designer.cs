@@ -65,6 +65,8 @@ namespace Belbenor
 		{
 			if (m_numericUpDownEdit != null)
 			{
+				// Going away is no loss of focus to report: under Mono it would destroy the editor again.
+				m_numericUpDownEdit.LostFocus -= new EventHandler(m_numericUpDownEdit_LostFocus);
 				m_numericUpDownEdit.Dispose();
 				m_numericUpDownEdit= null;
 			}
