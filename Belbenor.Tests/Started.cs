@@ -109,8 +109,9 @@ namespace Belbenor.Tests
         }
 
         /// <summary>
-        /// While the next action runs, presses the button with this text on each dialog that
-        /// opens over the main window (message boxes, the program's own dialogs).
+        /// While the next action runs, answers each dialog that opens over the main window in
+        /// turn: presses the button with this text (message boxes, the program's own dialogs), or,
+        /// for an answer that is a path, types it as the file dialog's file name and accepts it.
         /// </summary>
         public static Timer Answer(params string[] buttons)
         {
@@ -120,9 +121,13 @@ namespace Belbenor.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
                 {
-                    Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == buttons[next] && b.Enabled);
-                    if (button != null)
+                    bool file = buttons[next].StartsWith("/");
+                    Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Enabled
+                        && (file ? b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open" : b.Text == buttons[next]));
+                    ComboBox fileName = Controls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (button != null && (!file || fileName != null))
                     {
+                        if (file) fileName.Text = buttons[next];
                         button.PerformClick();
                         if (++next == buttons.Length) timer.Stop();
                         return;
