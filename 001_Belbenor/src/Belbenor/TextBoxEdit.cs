@@ -59,9 +59,12 @@ namespace Belbenor
 
         private void m_TextBoxEdit_LostFocus(object sender, EventArgs e)
         {
-            // No null check, unlike TextChanged: a handler must be attached to LostFocus before
-            // the box can lose focus, or this throws.
-            LostFocus(sender, e);
+            // As with TextChanged: under Mono the box can lose the focus before its owner has
+            // attached a handler.
+            if (LostFocus != null)
+            {
+                LostFocus(sender, e);
+            }
         }
 
         private void m_TextBoxEdit_TextChanged(object sender, EventArgs e)
