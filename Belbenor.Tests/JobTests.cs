@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using IPSTRDataIFLib;
 using Xunit;
@@ -41,6 +42,39 @@ namespace Belbenor.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("BELBENOR_RCV_VERSION", null);
+            }
+        }
+
+        [Fact]
+        public void AWriteThatFailsShowsTheErrorAndRetryRunsItAgain()
+        {
+            using (Started app = new Started())
+            {
+                app.Get<NumericUpDown>("numericUpDownEQCeBass").Value = 4;
+                // the receiver goes away before the write
+                app.Receiver.RequestRestart();
+                string error = null;
+                Timer retry = new Timer { Interval = 200 };
+                retry.Tick += delegate
+                {
+                    CustomMessageBox box = Application.OpenForms.OfType<CustomMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        error = string.Join(" ", Started.Controls(box).OfType<Label>().Select(l => l.Text));
+                        retry.Stop();
+                        // it is back when the user tries again
+                        app.Receiver.StartSearch();
+                        Started.Controls(box).OfType<Button>().First(b => b.Text == "Retry").PerformClick();
+                    }
+                };
+                retry.Start();
+
+                app.Write();
+
+                Assert.Equal("The AV receiver is not connected.", error);
+                EQ_SETTINGS eq;
+                app.Receiver.GetEQSettings(out eq, 1);
+                Assert.Equal(8, eq.m_nEQ_CenterBass);
             }
         }
 
