@@ -44,7 +44,6 @@ namespace IPSTRDataIFLib
         private bool m_bInit;
         private bool m_bPresent = true;
         private bool m_bSelected;
-        private int m_nMode;
         private string m_strCheckedFirmware;
 
         private readonly int m_nModelCode;
@@ -71,7 +70,6 @@ namespace IPSTRDataIFLib
             m_strAddress = Env("BELBENOR_RCV_ADDRESS", "127.0.0.1");
             m_nIFSpec = int.Parse(Env("BELBENOR_RCV_IFSPEC", "1"));
             m_nUDSpec = int.Parse(Env("BELBENOR_RCV_UDSPEC", "1"));
-            m_nMode = int.Parse(Env("BELBENOR_RCV_MODE", "0"));
 
             foreach (Type type in SettingTypes)
             {
@@ -162,6 +160,7 @@ namespace IPSTRDataIFLib
             system.m_SystemVersion.m_nUpper = system.m_PNXVersion.m_nUpper = system.m_STRPackVersion.m_nUpper = 1;
             system.m_STRPackVersion.m_nLower = 100;
             system.m_nDestination = m_nDestination;
+            system.m_nUpdate_Mode = int.Parse(Env("BELBENOR_RCV_MODE", "0"));
             m_Receiver[typeof(SYSTEM_SETTINGS)] = system;
         }
 
@@ -366,7 +365,21 @@ namespace IPSTRDataIFLib
         public void GetNetworkSettings(out NETWORK_SETTINGS pData, int nMethod) { pData = Get<NETWORK_SETTINGS>(nMethod); }
         public void PutNetworkSettings(ref NETWORK_SETTINGS pData, int nMethod) { Put(pData, nMethod); }
         public void GetSystemSettings(out SYSTEM_SETTINGS pData, int nMethod) { pData = Get<SYSTEM_SETTINGS>(nMethod); }
-        public void PutSystemSettings(ref SYSTEM_SETTINGS pData, int nMethod) { Put(pData, nMethod); }
+        public void PutSystemSettings(ref SYSTEM_SETTINGS pData, int nMethod)
+        {
+            SYSTEM_SETTINGS data = pData;
+            if (nMethod == 1)
+            {
+                // the firmware versions, update mode and destination are the receiver's own
+                SYSTEM_SETTINGS own = Get<SYSTEM_SETTINGS>(1);
+                data.m_SystemVersion = own.m_SystemVersion;
+                data.m_PNXVersion = own.m_PNXVersion;
+                data.m_STRPackVersion = own.m_STRPackVersion;
+                data.m_nUpdate_Mode = own.m_nUpdate_Mode;
+                data.m_nDestination = own.m_nDestination;
+            }
+            Put(data, nMethod);
+        }
 
         public void Init()
         {
@@ -550,7 +563,7 @@ namespace IPSTRDataIFLib
             Action[] steps = {
                 delegate
                 {
-                    m_nMode = 1;
+                    SetUpdateMode(1);
                     if (FWUpdaterDiscovered != null) FWUpdaterDiscovered();
                     if (StatusChanged != null) StatusChanged("Updating");
                 },
@@ -560,7 +573,7 @@ namespace IPSTRDataIFLib
                     system.m_STRPackVersion.m_nUpper = nVersion / 1000;
                     system.m_STRPackVersion.m_nLower = nVersion % 1000;
                     m_Receiver[typeof(SYSTEM_SETTINGS)] = system;
-                    m_nMode = 0;
+                    SetUpdateMode(0);
                     m_strCheckedFirmware = null;
                     if (StatusChanged != null) StatusChanged("Completed");
                     if (FWUpdaterRemoved != null) FWUpdaterRemoved();
@@ -573,6 +586,13 @@ namespace IPSTRDataIFLib
                 Raise(context, steps[nStep++]);
                 if (nStep == steps.Length) timer.Dispose();
             }, null, 1000, 1000);
+        }
+
+        private void SetUpdateMode(int nMode)
+        {
+            SYSTEM_SETTINGS system = (SYSTEM_SETTINGS)m_Receiver[typeof(SYSTEM_SETTINGS)];
+            system.m_nUpdate_Mode = nMode;
+            m_Receiver[typeof(SYSTEM_SETTINGS)] = system;
         }
 
         public void GetErrorText(int hr, out string pErrorText)
@@ -618,13 +638,13 @@ namespace IPSTRDataIFLib
         public void GetIPSTRMode(out int pMode)
         {
             CheckReceiver();
-            pMode = m_nMode;
+            pMode = ((SYSTEM_SETTINGS)m_Receiver[typeof(SYSTEM_SETTINGS)]).m_nUpdate_Mode;
         }
 
         public void GetIPSTRDestination(out int pDestination)
         {
             CheckReceiver();
-            pDestination = m_nDestination;
+            pDestination = ((SYSTEM_SETTINGS)m_Receiver[typeof(SYSTEM_SETTINGS)]).m_nDestination;
         }
 
         public void SelectModel(int pCookie)
