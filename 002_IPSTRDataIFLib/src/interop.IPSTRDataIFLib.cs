@@ -204,7 +204,7 @@ namespace IPSTRDataIFLib
 		public int m_nHD_DCS;
 	}
 	[StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 4)]
-	public struct __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0013
+	public struct EQ_SETTINGS
 	{
 		public int m_nEQ_FrontBass;
 		public int m_nEQ_FrontTreble;
@@ -256,7 +256,7 @@ namespace IPSTRDataIFLib
 		public __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0015[] m_Input;
 	}
 	[StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 4)]
-	public struct __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0017
+	public struct GLOBAL_INPUT_SETTINGS
 	{
 		public int m_nAudio_DualMono;
 		public int m_nAudio_DigitalLegatoLinear;
@@ -285,7 +285,7 @@ namespace IPSTRDataIFLib
 		public int m_nSF;
 	}
 	[StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 4)]
-	public struct __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0019
+	public struct FM_TUNER_SETTINGS
 	{
 		[MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 30, ArraySubType = (System.Runtime.InteropServices.UnmanagedType)80)]
 		public __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0018[] m_FM;
@@ -299,7 +299,7 @@ namespace IPSTRDataIFLib
 		public int m_nSF;
 	}
 	[StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 4)]
-	public struct __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0021
+	public struct AM_TUNER_SETTINGS
 	{
 		/// <summary>
 		/// The step value sits before the 30 AM presets, so it is the first 4 bytes of the block.
