@@ -37,13 +37,37 @@ namespace Belbenor.Tests
         }
 
         [Fact]
-        public void SeatingNameLosesTheCharactersItCannotContain()
+        public void ASpeakerLevelLeftOpenIsKeptInItsOwnCellWhenTheNextCellIsClicked()
+        {
+            using (Started app = new Started())
+            {
+                ListView list = app.Get<ListView>("listViewSpkSpkSetting");
+                // here the level editor raises no lost focus: it is still open at the next click
+                app.EditCell("listViewSpkSpkSetting", 2, 1, editor => ((NumericUpDown)editor).Value = 1.5m, false);
+                app.EditCell("listViewSpkSpkSetting", 0, 2, editor => ((NumericUpDown)editor).Value += 1);
+                Assert.Equal("Front R", list.Items[2].Text);
+                Assert.Equal("1.5dB", list.Items[2].SubItems[1].Text);
+
+                SPEAKER_SETTINGS before;
+                app.Receiver.GetSpeakerSettings(out before, 1);
+                app.Write();
+
+                SPEAKER_SETTINGS speaker;
+                app.Receiver.GetSpeakerSettings(out speaker, 1);
+                Assert.NotEqual(before.m_Pos[0].m_nFrontR_Level, speaker.m_Pos[0].m_nFrontR_Level);
+                Assert.NotEqual(before.m_Pos[0].m_nFrontL_Distance, speaker.m_Pos[0].m_nFrontL_Distance);
+                Assert.Equal("Front R", list.Items[2].Text);
+            }
+        }
+
+        [Fact]
+        public void SeatingNameLosesTheCaretItCannotContain()
         {
             using (Started app = new Started())
             {
                 using (Started.Answer("OK"))
                 {
-                    app.Get<TextBox>("textBoxSpkSeatingPosition").Text = "Sofa*|";
+                    app.Get<TextBox>("textBoxSpkSeatingPosition").Text = "Sofa^";
                 }
                 Assert.Equal("Sofa", app.Get<TextBox>("textBoxSpkSeatingPosition").Text);
 

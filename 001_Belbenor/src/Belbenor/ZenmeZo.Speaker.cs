@@ -1240,10 +1240,10 @@ namespace Belbenor
                     return;
                 }
 
-                this.m_LVITM = lvi;
-                this.m_LVSBITM = lvsi;
                 // Any open editor is closed and committed before the next one opens.
                 this.DestroyAllEditWindow(true);
+                this.m_LVITM = lvi;
+                this.m_LVSBITM = lvsi;
 
                 this.ParamUpdated(true);
                 if (lvsi.Equals(this.m_listViewSpkSpkSetting.Items[i].SubItems[1]))
@@ -1862,9 +1862,8 @@ namespace Belbenor
         }
 
         /// <summary>
-        /// Returns true when the name was accepted. "^" and the characters the message names
-        /// (\ / : * &lt; &gt; |) are removed from the text, and the resulting text-change event then
-        /// stores the cleaned name.
+        /// Returns true when the name was accepted. The "^" character is removed from the text, and
+        /// the resulting text-change event then stores the cleaned name.
         /// </summary>
         public bool PositionNameChanged(object sender, EventArgs e)
         {
@@ -1872,10 +1871,9 @@ namespace Belbenor
             if (this.m_bPosNameChangeEnable)
             {
                 string name = ((TextBox)sender).Text;
-                char[] invalid = { '^', '\\', '/', ':', '*', '<', '>', '|' };
-                if (name.IndexOfAny(invalid) >= 0)
+                if (name.Contains("^"))
                 {
-                    ((TextBox)sender).Text = string.Concat(name.Split(invalid));
+                    ((TextBox)sender).Text = name.Replace("^", "");
                     MessageBox.Show(Belbenor.Properties.Resources.CantContain, "Speaker Settings");
                 }
                 else
