@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using IPSTRDataIFLib;
 using Xunit;
@@ -40,11 +41,25 @@ namespace Belbenor.Tests
             }
         }
 
-        [Fact]
-        public void AReceiverOfAnotherInterfaceVersionStartsInMaintenanceMode()
+        [Theory]
+        [InlineData("0", "FirmIsOlder")]
+        [InlineData("2", "ApliIsOlder")]
+        public void AReceiverOfAnotherInterfaceVersionIsToldAndStartsInMaintenanceMode(string ifSpec, string resource)
         {
-            using (Started app = new Started(ifSpec: "2"))
+            string message = null;
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += delegate
             {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                message = Started.Get<string>(box, "msgbox_text");
+                box.Controls.OfType<Button>().First().PerformClick();
+            };
+            answer.Start();
+            using (answer)
+            using (Started app = new Started(ifSpec: ifSpec))
+            {
+                Assert.Equal(Belbenor.Properties.Resources.ResourceManager.GetString(resource), message);
                 Assert.True(app.Get<bool>("m_bMaintenanceMode"));
                 Assert.Equal(1, app.Get<TabControl>("tabControlSetting").TabCount);
                 Assert.False(app.Get<Button>("buttonMainRead").Enabled);

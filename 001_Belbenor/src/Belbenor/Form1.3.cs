@@ -480,6 +480,7 @@ namespace Belbenor {
 			}
 			else {
 				// a receiver whose interface version is not this program's: firmware update only
+				MessageBox.Show(result == CheckResult.UPPER ? Resources.FirmIsOlder : Resources.ApliIsOlder,"ES Utility");
 				ChangeMaintenanceMode();
 			}
 
