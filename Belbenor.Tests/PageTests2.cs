@@ -57,6 +57,24 @@ namespace Belbenor.Tests
         }
 
         [Fact]
+        public void OwnerDrawnListsStopDrawingOnceDrawn()
+        {
+            using (Started app = new Started())
+            {
+                foreach (string list in new[] { "listViewInpSouceList", "listViewTnrXM", "listViewTnrSIRIUS" })
+                {
+                    app.GoTo(list);
+                    int draws = 0;
+                    app.Get<ListView>(list).DrawSubItem += delegate { draws++; };
+                    Started.Pump(() => false, 500);
+                    int drawn = draws;
+                    Started.Pump(() => false, 500);
+                    Assert.Equal(drawn, draws);
+                }
+            }
+        }
+
+        [Fact]
         public void SHOUTcastTitleReachesTheReceiver()
         {
             using (Started app = new Started())

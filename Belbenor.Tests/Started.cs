@@ -159,28 +159,35 @@ namespace Belbenor.Tests
         }
 
         /// <summary>
-        /// Edits a list cell as a user does: the row selected, a click on the cell, the in-place
-        /// editor that opens, a value given to it, and Enter.
+        /// Edits a list cell as a user does: the row selected, a click on the cell (the list's
+        /// events in the order a click raises them here: press, label edit, release), the in-place
+        /// editor that opens, a value given to it, and (unless confirm is false) Enter released in the editor.
         /// </summary>
-        public void EditCell(string list, int row, int column, Action<Control> edit)
+        public void EditCell(string list, int row, int column, Action<Control> edit, bool confirm = true)
         {
             GoTo(list);
             ListView view = Get<ListView>(list);
             view.Items[row].Selected = true;
             System.Drawing.Rectangle cell = view.Items[row].SubItems[column].Bounds;
-            Call(Form, list + "_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
-            Call(Form, list + "_BeforeLabelEdit", view, new LabelEditEventArgs(row));
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Call(view, "OnMouseDown", click);
+            Call(view, "OnBeforeLabelEdit", new LabelEditEventArgs(row));
+            Call(view, "OnMouseUp", click);
+            Call(view, "OnMouseClick", click);
             Control editor = view.Controls.Cast<Control>().Last();
             edit(editor);
-            Call(Form, "Form1_KeyUp", Form, new KeyEventArgs(Keys.Return));
+            // a pull-down closes itself on the choice
+            const int WM_KEYUP = 0x0101;
+            if (confirm && !editor.IsDisposed) Call(editor, "ProcessKeyMessage", Message.Create(editor.Handle, WM_KEYUP, (IntPtr)Keys.Return, IntPtr.Zero));
         }
 
-        /// <summary>Shows the page that holds this control, as a click on its mode does.</summary>
+        /// <summary>Shows the page (and the page's tab) that holds this control, as a click on its mode does.</summary>
         public void GoTo(string control)
         {
-            Control page = Get<Control>(control);
-            while (!(page is TabPage) || page.Parent != Get<TabControl>("tabControlSetting")) page = page.Parent;
-            Get<TabControl>("tabControlSetting").SelectedTab = (TabPage)page;
+            for (Control page = Get<Control>(control); page != null; page = page.Parent)
+            {
+                if (page is TabPage) ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+            }
             Pump(() => false, 300);
         }
 

@@ -90,9 +90,10 @@ namespace IPSTRDataIFLib
         /// </summary>
         private void SeedReceiver()
         {
-            string[] functions = { "Video 1", "Video 2", "BD", "DVD", "SAT", "TV", "SA-CD/CD", "MD", "Tape", "Phono",
-                "Multi In", "HDMI 1", "HDMI 2", "HDMI 3", "HDMI 4", "HDMI 5", "HDMI 6", "Tuner", "DMPORT", "Server",
-                "Home Net", "USB" };
+            // In the order of the program's input slots.
+            string[] functions = { "Video 1", "Video 2", "BD", "DVD", "SAT", "TV", "Tape", "MD", "SA-CD/CD", "Phono",
+                "Multi In", "DMPORT 1", "DMPORT 2", "HDMI 1", "HDMI 2", "HDMI 3", "HDMI 4", "HDMI 5", "HDMI 6", "Server",
+                "Rhapsody", "Tuner" };
             INDIVIDUAL_INPUT_SETTINGS input = (INDIVIDUAL_INPUT_SETTINGS)m_Receiver[typeof(INDIVIDUAL_INPUT_SETTINGS)];
             for (int i = 0; i < input.m_Input.Length; i++)
             {

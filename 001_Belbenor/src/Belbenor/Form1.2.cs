@@ -1120,7 +1120,7 @@ namespace Belbenor {
             listViewSpkSpkSetting.TabIndex = 6;
             listViewSpkSpkSetting.UseCompatibleStateImageBehavior = false;
             listViewSpkSpkSetting.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewSpkSpkSetting_DrawColumnHeader);
-            listViewSpkSpkSetting.MouseClick += new MouseEventHandler(this.listViewSpkSpkSetting_MouseClick);
+            listViewSpkSpkSetting.MouseDown += new MouseEventHandler(this.listViewSpkSpkSetting_MouseClick);
             listViewSpkSpkSetting.MouseCaptureChanged += new EventHandler(this.listViewSpkSpkSetting_MouseCaptureChanged);
             listViewSpkSpkSetting.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.listViewSpkSpkSetting_ItemSelectionChanged);
             listViewSpkSpkSetting.BeforeLabelEdit += new LabelEditEventHandler(this.listViewSpkSpkSetting_BeforeLabelEdit);
@@ -1259,7 +1259,6 @@ namespace Belbenor {
             numericUpDownSpkSurround.ReadOnly = true;
             numericUpDownSpkSurround.Size = new Size(62, 21);
             numericUpDownSpkSurround.TabIndex = 2;
-            numericUpDownSpkSurround.TextAlign = HorizontalAlignment.Right;
             numericUpDownSpkSurround.Value = new decimal(new int[] {
             100,
             0,
@@ -1292,7 +1291,6 @@ namespace Belbenor {
             numericUpDownSpkCenter.ReadOnly = true;
             numericUpDownSpkCenter.Size = new Size(62, 21);
             numericUpDownSpkCenter.TabIndex = 1;
-            numericUpDownSpkCenter.TextAlign = HorizontalAlignment.Right;
             numericUpDownSpkCenter.Value = new decimal(new int[] {
             100,
             0,
@@ -1319,7 +1317,6 @@ namespace Belbenor {
             numericUpDownSpkFront.ReadOnly = true;
             numericUpDownSpkFront.Size = new Size(62, 21);
             numericUpDownSpkFront.TabIndex = 0;
-            numericUpDownSpkFront.TextAlign = HorizontalAlignment.Right;
             numericUpDownSpkFront.Value = new decimal(new int[] {
             100,
             0,
@@ -1432,7 +1429,6 @@ namespace Belbenor {
             numericUpDownEQSrTreble.ReadOnly = true;
             numericUpDownEQSrTreble.Size = new Size(58, 21);
             numericUpDownEQSrTreble.TabIndex = 3;
-            numericUpDownEQSrTreble.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQSrTreble.ValueChanged += new EventHandler(this.numericUpDownEQSrTreble_ValueChanged);
             numericUpDownEQSrBass.BackColor = SystemColors.Window;
             numericUpDownEQSrBass.Location = new Point(156, 99);
@@ -1450,7 +1446,6 @@ namespace Belbenor {
             numericUpDownEQSrBass.ReadOnly = true;
             numericUpDownEQSrBass.Size = new Size(58, 21);
             numericUpDownEQSrBass.TabIndex = 2;
-            numericUpDownEQSrBass.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQSrBass.ValueChanged += new EventHandler(this.numericUpDownEQSrBass_ValueChanged);
             groupBox2.Controls.Add(labelEQTrebledB);
             groupBox2.Controls.Add(labelEQCeBassdB);
@@ -1504,7 +1499,6 @@ namespace Belbenor {
             numericUpDownEQCeTreble.ReadOnly = true;
             numericUpDownEQCeTreble.Size = new Size(58, 21);
             numericUpDownEQCeTreble.TabIndex = 3;
-            numericUpDownEQCeTreble.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQCeTreble.ValueChanged += new EventHandler(this.numericUpDownEQCeTreble_ValueChanged);
             numericUpDownEQCeBass.BackColor = SystemColors.Window;
             numericUpDownEQCeBass.Location = new Point(156, 99);
@@ -1522,7 +1516,6 @@ namespace Belbenor {
             numericUpDownEQCeBass.ReadOnly = true;
             numericUpDownEQCeBass.Size = new Size(58, 21);
             numericUpDownEQCeBass.TabIndex = 2;
-            numericUpDownEQCeBass.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQCeBass.ValueChanged += new EventHandler(this.numericUpDownEQCeBass_ValueChanged);
             groupBoxEQFront.Controls.Add(labelEQFrTrebledB);
             groupBoxEQFront.Controls.Add(labelEQFrBassdB);
@@ -1576,7 +1569,6 @@ namespace Belbenor {
             numericUpDownEQTreble.ReadOnly = true;
             numericUpDownEQTreble.Size = new Size(58, 21);
             numericUpDownEQTreble.TabIndex = 3;
-            numericUpDownEQTreble.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQTreble.ValueChanged += new EventHandler(this.numericUpDownEQTreble_ValueChanged);
             numericUpDownEQFrBass.BackColor = SystemColors.Window;
             numericUpDownEQFrBass.Location = new Point(156, 99);
@@ -1594,7 +1586,6 @@ namespace Belbenor {
             numericUpDownEQFrBass.ReadOnly = true;
             numericUpDownEQFrBass.Size = new Size(58, 21);
             numericUpDownEQFrBass.TabIndex = 2;
-            numericUpDownEQFrBass.TextAlign = HorizontalAlignment.Right;
             numericUpDownEQFrBass.ValueChanged += new EventHandler(this.numericUpDownEQFrBass_ValueChanged);
             tab12VTrigger.BackColor = SystemColors.Control;
             tab12VTrigger.Controls.Add(panelMainZone1);
@@ -1694,7 +1685,7 @@ namespace Belbenor {
             listViewInpSouceList.TabIndex = 0;
             listViewInpSouceList.UseCompatibleStateImageBehavior = false;
             listViewInpSouceList.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewInpSouceList_DrawColumnHeader);
-            listViewInpSouceList.MouseClick += new MouseEventHandler(this.listViewInpSouceList_MouseClick);
+            listViewInpSouceList.MouseDown += new MouseEventHandler(this.listViewInpSouceList_MouseClick);
             listViewInpSouceList.MouseCaptureChanged += new EventHandler(this.listViewInpSouceList_MouseCaptureChanged);
             listViewInpSouceList.BeforeLabelEdit += new LabelEditEventHandler(this.listViewInpSouceList_BeforeLabelEdit);
             listViewInpSouceList.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.listViewInpSouceList_ColumnWidthChanging);
@@ -1943,7 +1934,7 @@ namespace Belbenor {
             listViewFM.Size = new Size(563, 347);
             listViewFM.TabIndex = 0;
             listViewFM.UseCompatibleStateImageBehavior = false;
-            listViewFM.MouseClick += new MouseEventHandler(this.listViewFM_MouseClick);
+            listViewFM.MouseDown += new MouseEventHandler(this.listViewFM_MouseClick);
             listViewFM.MouseCaptureChanged += new EventHandler(this.listViewFM_MouseCaptureChanged);
             listViewFM.BeforeLabelEdit += new LabelEditEventHandler(this.listViewFM_BeforeLabelEdit);
             tabPageTnrAM.BackColor = SystemColors.Control;
@@ -1986,7 +1977,7 @@ namespace Belbenor {
             listViewTnrAM.Size = new Size(563, 324);
             listViewTnrAM.TabIndex = 2;
             listViewTnrAM.UseCompatibleStateImageBehavior = false;
-            listViewTnrAM.MouseClick += new MouseEventHandler(this.listViewTnrAM_MouseClick);
+            listViewTnrAM.MouseDown += new MouseEventHandler(this.listViewTnrAM_MouseClick);
             listViewTnrAM.MouseCaptureChanged += new EventHandler(this.listViewTnrAM_MouseCaptureChanged);
             listViewTnrAM.BeforeLabelEdit += new LabelEditEventHandler(this.listViewTnrAM_BeforeLabelEdit);
             tabPageXM.BackColor = SystemColors.Control;
@@ -2018,7 +2009,7 @@ namespace Belbenor {
             listViewTnrXM.TabIndex = 1;
             listViewTnrXM.UseCompatibleStateImageBehavior = false;
             listViewTnrXM.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewTnrXM_DrawColumnHeader);
-            listViewTnrXM.MouseClick += new MouseEventHandler(this.listViewTnrXM_MouseClick);
+            listViewTnrXM.MouseDown += new MouseEventHandler(this.listViewTnrXM_MouseClick);
             listViewTnrXM.MouseCaptureChanged += new EventHandler(this.listViewTnrXM_MouseCaptureChanged);
             listViewTnrXM.BeforeLabelEdit += new LabelEditEventHandler(this.listViewTnrXM_BeforeLabelEdit);
             listViewTnrXM.DrawSubItem += new DrawListViewSubItemEventHandler(this.listViewTnrXM_DrawSubItem);
@@ -2052,7 +2043,7 @@ namespace Belbenor {
             listViewTnrSIRIUS.TabIndex = 2;
             listViewTnrSIRIUS.UseCompatibleStateImageBehavior = false;
             listViewTnrSIRIUS.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewTnrSIRIUS_DrawColumnHeader);
-            listViewTnrSIRIUS.MouseClick += new MouseEventHandler(this.listViewTnrSIRIUS_MouseClick);
+            listViewTnrSIRIUS.MouseDown += new MouseEventHandler(this.listViewTnrSIRIUS_MouseClick);
             listViewTnrSIRIUS.MouseCaptureChanged += new EventHandler(this.listViewTnrSIRIUS_MouseCaptureChanged);
             listViewTnrSIRIUS.BeforeLabelEdit += new LabelEditEventHandler(this.listViewTnrSIRIUS_BeforeLabelEdit);
             listViewTnrSIRIUS.DrawSubItem += new DrawListViewSubItemEventHandler(this.listViewTnrSIRIUS_DrawSubItem);
@@ -2089,7 +2080,7 @@ namespace Belbenor {
             listViewSHOUT.Size = new Size(583, 331);
             listViewSHOUT.TabIndex = 1;
             listViewSHOUT.UseCompatibleStateImageBehavior = false;
-            listViewSHOUT.MouseClick += new MouseEventHandler(this.listViewSHOUT_MouseClick);
+            listViewSHOUT.MouseDown += new MouseEventHandler(this.listViewSHOUT_MouseClick);
             listViewSHOUT.MouseCaptureChanged += new EventHandler(this.listViewSHOUT_MouseCaptureChanged);
             listViewSHOUT.BeforeLabelEdit += new LabelEditEventHandler(this.listViewSHOUT_BeforeLabelEdit);
             listViewSHOUT.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.listViewSHOUT_ColumnWidthChanging);
@@ -2131,7 +2122,7 @@ namespace Belbenor {
             listViewIRCommon.Size = new Size(567, 92);
             listViewIRCommon.TabIndex = 1;
             listViewIRCommon.UseCompatibleStateImageBehavior = false;
-            listViewIRCommon.MouseClick += new MouseEventHandler(this.listViewIRCommon_MouseClick);
+            listViewIRCommon.MouseDown += new MouseEventHandler(this.listViewIRCommon_MouseClick);
             listViewIRCommon.MouseCaptureChanged += new EventHandler(this.listViewIRCommon_MouseCaptureChanged);
             listViewIRCommon.BeforeLabelEdit += new LabelEditEventHandler(this.listViewIRCommon_BeforeLabelEdit);
             listViewIRInput.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -2144,7 +2135,7 @@ namespace Belbenor {
             listViewIRInput.Size = new Size(567, 266);
             listViewIRInput.TabIndex = 0;
             listViewIRInput.UseCompatibleStateImageBehavior = false;
-            listViewIRInput.MouseClick += new MouseEventHandler(this.listViewIRInput_MouseClick);
+            listViewIRInput.MouseDown += new MouseEventHandler(this.listViewIRInput_MouseClick);
             listViewIRInput.MouseCaptureChanged += new EventHandler(this.listViewIRInput_MouseCaptureChanged);
             listViewIRInput.BeforeLabelEdit += new LabelEditEventHandler(this.listViewIRInput_BeforeLabelEdit);
             tabPageIRMacro.BackColor = SystemColors.Control;
@@ -2244,7 +2235,7 @@ namespace Belbenor {
             listViewMacro.Size = new Size(538, 273);
             listViewMacro.TabIndex = 2;
             listViewMacro.UseCompatibleStateImageBehavior = false;
-            listViewMacro.MouseClick += new MouseEventHandler(this.listViewMacro_MouseClick);
+            listViewMacro.MouseDown += new MouseEventHandler(this.listViewMacro_MouseClick);
             listViewMacro.MouseCaptureChanged += new EventHandler(this.listViewMacro_MouseCaptureChanged);
             listViewMacro.BeforeLabelEdit += new LabelEditEventHandler(this.listViewMacro_BeforeLabelEdit);
             tabNetWork.BackColor = SystemColors.Control;
@@ -2316,7 +2307,7 @@ namespace Belbenor {
             listViewNetClientConnect.TabIndex = 2;
             listViewNetClientConnect.UseCompatibleStateImageBehavior = false;
             listViewNetClientConnect.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewNetClientConnect_DrawColumnHeader);
-            listViewNetClientConnect.MouseClick += new MouseEventHandler(this.listViewNetClientConnect_MouseClick);
+            listViewNetClientConnect.MouseDown += new MouseEventHandler(this.listViewNetClientConnect_MouseClick);
             listViewNetClientConnect.MouseCaptureChanged += new EventHandler(this.listViewNetClientConnect_MouseCaptureChanged);
             listViewNetClientConnect.BeforeLabelEdit += new LabelEditEventHandler(this.listViewNetClientConnect_BeforeLabelEdit);
             listViewNetClientConnect.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.listViewNetClientConnect_ColumnWidthChanging);
@@ -3004,6 +2995,7 @@ namespace Belbenor {
             Load += new EventHandler(this.Form1_Load);
             Shown += new EventHandler(this.Form1_Shown);
             FormClosed += new FormClosedEventHandler(this.Form1_FormClosed);
+            KeyPreview = true;
             KeyUp += new KeyEventHandler(this.Form1_KeyUp);
             FormClosing += new FormClosingEventHandler(this.Form1_FormClosing);
             Resize += new EventHandler(this.Form1_Resize);

@@ -3181,6 +3181,7 @@ namespace Belbenor
         public void DrawIcon(object sender, DrawListViewSubItemEventArgs e)
         {
             // Only changes are set: Mono's list view redraws on every set, even of the same value.
+            // An empty colour reads back as the list's own, so that is what is compared.
             // FAeĂ
             const int red = 217;
             const int green = 231;
@@ -3188,6 +3189,7 @@ namespace Belbenor
 
             // Even rows get a light blue background and odd rows get the default one.
             Color bgColor = e.ItemIndex % 2 == 0 ? Color.FromArgb(red, green, blue) : Color.Empty;
+            Color shownColor = bgColor.IsEmpty ? ((ListView)sender).BackColor : bgColor;
             if (e.Item.SubItems[(int)Param.Function].Font != IndivFont) e.Item.SubItems[(int)Param.Function].Font = IndivFont;
             // Sets the font for the columns from Name up to, but not including, SW Level.
             for (int i = (int)Param.Name; i < (int)Param.SWLevel; i++)
@@ -3197,7 +3199,7 @@ namespace Belbenor
 
             if (e.ColumnIndex == (int)Param.Icon)
             {
-                if (e.Item.SubItems[e.ColumnIndex].BackColor != bgColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
+                if (e.Item.SubItems[e.ColumnIndex].BackColor != shownColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
                 Rectangle bounds = e.Item.SubItems[(int)Param.Icon].Bounds;
 
                 Point iconPos = new Point();
@@ -3241,7 +3243,7 @@ namespace Belbenor
             }
             else
             {
-                if (e.Item.SubItems[e.ColumnIndex].BackColor != bgColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
+                if (e.Item.SubItems[e.ColumnIndex].BackColor != shownColor) e.Item.SubItems[e.ColumnIndex].BackColor = bgColor;
                 // Every column except Icon is drawn by the list view itself.
                 e.DrawDefault = true;
             }

@@ -928,6 +928,7 @@ namespace Belbenor
 		public void DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
 			// Only changes are set: Mono's list view redraws on every set, even of the same value.
+			// An empty colour reads back as the list's own, so that is what is compared.
 			Color dummyColor;
 			if (m_ConnectionPermit && m_Item.Length <= m_iMaxClientSize)
 			{
@@ -937,7 +938,7 @@ namespace Belbenor
 			{
 				dummyColor = Color.Gray;
 			}
-			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != dummyColor) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
+			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != (dummyColor.IsEmpty ? ((ListView)sender).ForeColor : dummyColor)) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
 
 			if (e.ItemIndex % 2 == 0)
 			{

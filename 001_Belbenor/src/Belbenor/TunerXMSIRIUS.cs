@@ -1075,19 +1075,22 @@ namespace Belbenor
 		public void DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
 			// Only changes are set: Mono's list view redraws on every set, even of the same value.
+			// An empty colour reads back as the list's own, so that is what is compared.
+			Color shownXM = m_colorXMWaiting.IsEmpty ? ((ListView)sender).ForeColor : m_colorXMWaiting;
+			Color shownSIRIUS = m_colorSIRIUSWaiting.IsEmpty ? ((ListView)sender).ForeColor : m_colorSIRIUSWaiting;
 
 			// The colouring depends on the selected tab rather than on the sender list, and it
 			// uses the row of the last edited cell.
 			if (m_iTabIndex == (int)TabIdex.XM)
 			{
-				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != m_colorXMWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorXMWaiting;
-				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != m_colorXMWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorXMWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != shownXM) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorXMWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != shownXM) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorXMWaiting;
 
 			}
 			else
 			{
-				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != m_colorSIRIUSWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorSIRIUSWaiting;
-				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != m_colorSIRIUSWaiting) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorSIRIUSWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != shownSIRIUS) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorSIRIUSWaiting;
+				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != shownSIRIUS) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorSIRIUSWaiting;
 			}
 
 

@@ -32,7 +32,6 @@ namespace Belbenor
 			m_numericUpDownEdit.BringToFront();
 			m_bFeetMode = FeetMode;
 
-			m_numericUpDownEdit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		
 			m_numericUpDownEdit.Focus();
 			m_numericUpDownEdit.ValueChanged += new EventHandler(numericUpDownEdit_FeetMode);
