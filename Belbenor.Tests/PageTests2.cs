@@ -79,7 +79,13 @@ namespace Belbenor.Tests
         {
             using (Started app = new Started())
             {
-                app.EditCell("listViewSHOUT", 0, 1, editor => editor.Text = "Jazz");
+                app.EditCell("listViewSHOUT", 0, 1, editor =>
+                {
+                    // here the list takes the keyboard back after the click; the title box then takes it
+                    app.Get<ListView>("listViewSHOUT").Focus();
+                    Assert.True(Started.Pump(() => editor.Focused, 2000));
+                    editor.Text = "Jazz";
+                });
 
                 app.Write();
 

@@ -26,7 +26,10 @@ namespace Belbenor
             if(bNumOnly)
                 m_TextBoxEdit.KeyPress += new KeyPressEventHandler(m_TextBoxEdit_KeyPress);
 
-            m_TextBoxEdit.Focus();
+            // Under Mono the list takes the focus back after its label edit event, so the box
+            // takes it once the click is done.
+            TextBox box = m_TextBoxEdit;
+            LV.BeginInvoke(new MethodInvoker(delegate { box.Focus(); }));
             
             // With no selected item, SelectedItems[0] throws and the catch skips the repaint
             // instead of failing the edit.
