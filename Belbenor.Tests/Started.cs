@@ -176,8 +176,8 @@ namespace Belbenor.Tests
             Call(view, "OnMouseClick", click);
             Control editor = view.Controls.Cast<Control>().Last();
             edit(editor);
-            // a pull-down closes itself on the choice
             const int WM_KEYUP = 0x0101;
+            // a pull-down has closed itself on the choice
             if (confirm && !editor.IsDisposed) Call(editor, "ProcessKeyMessage", Message.Create(editor.Handle, WM_KEYUP, (IntPtr)Keys.Return, IntPtr.Zero));
         }
 

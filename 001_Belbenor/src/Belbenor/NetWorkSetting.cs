@@ -938,7 +938,8 @@ namespace Belbenor
 			{
 				dummyColor = Color.Gray;
 			}
-			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != (dummyColor.IsEmpty ? ((ListView)sender).ForeColor : dummyColor)) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
+			Color shownColor = dummyColor.IsEmpty ? ((ListView)sender).ForeColor : dummyColor;
+			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != shownColor) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
 
 			if (e.ItemIndex % 2 == 0)
 			{
