@@ -37,16 +37,27 @@ namespace Belbenor.Tests
         }
 
         [Fact]
-        public void ASpeakerLevelLeftOpenIsKeptInItsOwnCellWhenTheNextCellIsClicked()
+        public void ASpeakerLevelLeftOpenIsKeptInItsOwnCellWhenTheNextCellOrWriteIsClicked()
         {
             using (Started app = new Started())
             {
                 ListView list = app.Get<ListView>("listViewSpkSpkSetting");
-                // here the level editor raises no lost focus: it is still open at the next click
+                // the click raised here moves no focus: the level editor is still open at the next click
                 app.EditCell("listViewSpkSpkSetting", 2, 1, editor => ((NumericUpDown)editor).Value = 1.5m, false);
                 app.EditCell("listViewSpkSpkSetting", 0, 2, editor => ((NumericUpDown)editor).Value += 1);
                 Assert.Equal("Front R", list.Items[2].Text);
                 Assert.Equal("1.5dB", list.Items[2].SubItems[1].Text);
+
+                // a level left open is committed when a click on Write takes the focus, after the
+                // list has taken it back from the click
+                app.EditCell("listViewSpkSpkSetting", 2, 1, editor =>
+                {
+                    list.Focus();
+                    ((NumericUpDown)editor).Value = 2.5m;
+                }, false);
+                Started.Pump(() => false, 300);
+                app.Get<Button>("buttonMainWrite").Focus();
+                Started.Pump(() => false, 300);
 
                 SPEAKER_SETTINGS before;
                 app.Receiver.GetSpeakerSettings(out before, 1);
@@ -54,7 +65,7 @@ namespace Belbenor.Tests
 
                 SPEAKER_SETTINGS speaker;
                 app.Receiver.GetSpeakerSettings(out speaker, 1);
-                Assert.NotEqual(before.m_Pos[0].m_nFrontR_Level, speaker.m_Pos[0].m_nFrontR_Level);
+                Assert.Equal(5, speaker.m_Pos[0].m_nFrontR_Level);
                 Assert.NotEqual(before.m_Pos[0].m_nFrontL_Distance, speaker.m_Pos[0].m_nFrontL_Distance);
                 Assert.Equal("Front R", list.Items[2].Text);
             }

@@ -33,7 +33,9 @@ namespace Belbenor
 			m_bFeetMode = FeetMode;
 
 		
-			m_numericUpDownEdit.Focus();
+			// As in TextBoxEdit: the box takes the focus once the click is done.
+			NumericUpDown box = m_numericUpDownEdit;
+			LV.BeginInvoke(new MethodInvoker(delegate { box.Focus(); }));
 			m_numericUpDownEdit.ValueChanged += new EventHandler(numericUpDownEdit_FeetMode);
 			m_numericUpDownEdit.LostFocus += new EventHandler(m_numericUpDownEdit_LostFocus);
 
