@@ -28,5 +28,18 @@ namespace Belbenor.Tests
 
             Assert.Equal(-1, jpn.GetPPCodeLists("TV", "NO SUCH BRAND", out codes));
         }
+
+        [Fact]
+        public void ACategoryWithoutBrandsGivesNG()
+        {
+            // the JPN table has no LD (category 4): its entry holds neither a name nor brands
+            IRCodeManager jpn = new IRCode_JPN();
+            int count, id;
+            string[] names;
+            Assert.Equal(-1, jpn.GetPPCodeCount(4, 0, out count));
+            Assert.Equal(-1, jpn.GetPPCodeID(4, 0, 8000, out id));
+            Assert.Equal(-1, jpn.GetBrandNames(null, out names));
+            Assert.Equal(-1, jpn.GetPPCodeLists(null, "SONY", out names));
+        }
     }
 }

@@ -124,10 +124,25 @@ namespace Belbenor.Tests
         }
 
         [Fact]
-        public void NetworkAddressReachesTheReceiver()
+        public void NetworkAddressReachesTheReceiverAndRemoveAllItsClients()
         {
             using (Started app = new Started())
             {
+                // a controller the receiver knows, read in, then removed
+                NETWORK_SETTINGS known;
+                app.Receiver.GetNetworkSettings(out known, 1);
+                known.m_Client[0].m_strName = "PSP1";
+                known.m_Client[0].m_nConnection = 1;
+                app.Receiver.PutNetworkSettings(ref known, 1);
+                using (Started.Answer("Yes"))
+                {
+                    app.Call("buttonMainRead_Click", null, EventArgs.Empty);
+                }
+                using (Started.Answer("Yes"))
+                {
+                    app.Call("buttonNetRimAll_Click", null, EventArgs.Empty);
+                }
+
                 app.GoTo("textBoxNetIPAd4");
                 TextBox lastOctet = app.Get<TextBox>("textBoxNetIPAd4");
                 lastOctet.Focus();
@@ -143,6 +158,8 @@ namespace Belbenor.Tests
                 NETWORK_SETTINGS network;
                 app.Receiver.GetNetworkSettings(out network, 1);
                 Assert.Equal(7, network.m_IPAddress.m_nLower & 0xFF);
+                Assert.Equal("", network.m_Client[0].m_strName);
+                Assert.Equal(0, network.m_Client[0].m_nConnection);
             }
         }
 

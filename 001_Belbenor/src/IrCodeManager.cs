@@ -436,9 +436,11 @@ public abstract class IRCodeManager
     {
         for( int i=0; m_CatList.Length > i; i++)
         {
-            // Only the first category with this name is used.
+            // Only the first category with this name is used; one without brand data gives NG.
             if( m_CatList[i].category_name == catName )
             {
+                if( m_CatList[i].brand_list == null )
+                    break;
                 strBrandNames = new string[m_CatList[i].brand_list.Length];
                 for( int j=0; m_CatList[i].brand_list.Length > j; j++ )
                 {
@@ -460,7 +462,7 @@ public abstract class IRCodeManager
         {
             if(m_CatList[i].category_name == strCat)
             {
-                for(int j = 0; m_CatList[i].brand_list.Length > j; j++)
+                for(int j = 0; m_CatList[i].brand_list != null && m_CatList[i].brand_list.Length > j; j++)
                 {
                     if(strBrand == m_CatList[i].brand_list[j].brand_name)
                     {
@@ -476,8 +478,8 @@ public abstract class IRCodeManager
                         return OK;
                     }
                 }
-                // Only the first category with this name is searched; a brand missing there gives
-                // NG without looking further.
+                // Only the first category with this name is searched; a brand missing there, or
+                // no brand data, gives NG without looking further.
                 break;
             }
         }
@@ -502,7 +504,8 @@ public abstract class IRCodeManager
             return NG;
         }
 
-        if ( br_id >= m_CatList[cat_id].brand_list.Length )
+        if ( m_CatList[cat_id].brand_list == null ||
+            br_id >= m_CatList[cat_id].brand_list.Length )
         {
             max_num = 0;
             return NG;
@@ -522,8 +525,9 @@ public abstract class IRCodeManager
     /// <returns>0:success -1:erroe</returns>
     public int GetPPCodeID( int cat_id, int br_id, int ppcode, out int nPPCodeID )
     {
-        // The && short-circuits, so brand_list is read only for an in-range cat_id.
+        // The && short-circuits, so brand_list is read only for an in-range cat_id that has one.
         if ( cat_id < 15 &&
+             m_CatList[cat_id].brand_list != null &&
              br_id < m_CatList[cat_id].brand_list.Length )
         {
             // Linear search; with duplicate codes the first index is returned.

@@ -42,12 +42,10 @@ using System.Runtime.InteropServices;
 						firstArg |= SW_RESTORE; 
 					} 
 
-					// Returns false on the first other instance that cannot be shown, without
-					// trying later ones.
-					if (ShowWindow(p.MainWindowHandle, firstArg) == 0) 
-					{ 
-						return false; 
-					} 
+					// ShowWindow returns whether the window was visible before, not whether it
+					// was shown, so only bringing it forward can fail. Returns false on the first
+					// other instance that cannot be brought forward, without trying later ones.
+					ShowWindow(p.MainWindowHandle, firstArg); 
 
 					if (SetForegroundWindow(p.MainWindowHandle) == 0) 
 					{ 

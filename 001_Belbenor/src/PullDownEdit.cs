@@ -96,8 +96,8 @@ internal class PullDownEdit
             }
             m_PullDownEdit.Size = wrkPullDownWindowSize;
             // The shifted position is used only when the box would come within 40 px of the list
-            // view's right edge.
-            if (m_LV.Right - 40 < m_PullDownEdit.Right)
+            // view's right edge (both in the list view's own coordinates).
+            if (m_LV.Width - 40 < m_PullDownEdit.Right)
             {
                 m_PullDownEdit.Location = wrkPullDownWindowPosition;
             }

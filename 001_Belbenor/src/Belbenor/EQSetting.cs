@@ -126,7 +126,7 @@ namespace Belbenor
 
 				graph.DrawLine(redPen, m_Point4, m_Point5);
 
-				m_Point6 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
+				m_Point6 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y);
 				m_Point7 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
 				m_Point8 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 40, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
 				m_Point9 = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));

@@ -942,7 +942,12 @@ namespace Belbenor {
 				}
 
 			}
-			catch{}
+			catch(Exception exp) {
+				// a write that throws is told, and leaves the lock and the cursor as before it
+				UnLock();
+				this.Cursor = Cursors.Arrow;
+				MessageBox.Show(exp.Message,"ES Utility");
+			}
 		}
 		/// <summary>
 		/// On IPSTR2 only a network change needs a receiver restart. Every other model version

@@ -1590,7 +1590,7 @@ namespace Belbenor
                     ptLabelSyncOffset.X = this.m_comboBoxInpSoundField.Location.X - ptShift.X;
                     ptLabelSyncOffset.Y = this.m_labelInpSoundField.Location.Y;
                     this.m_labelInpSync.Location = ptLabelSyncOffset;
-                    this.m_comboBoxInpSync.Location = ptComboBoxSoundField;
+                    this.m_comboBoxInpSync.Location = this.m_comboBoxInpSoundField.Location;
                     iSyncTabrIndex = this.m_comboBoxInpSoundField.TabIndex;
                     if (ModelInfo.IsHDDCS24pSyncEnabled())
                     {

@@ -66,8 +66,8 @@ namespace Belbenor
 
         /// <summary>
         /// The base covers bits 0–9, 14–23 and 25, and Set12VListViewItem adds the model-dependent
-        /// bits. Example: with Tuner and Rhapsody only, 0x02FFC3FF + 0x04000000 + 0x01000000 =
-        /// 0x07FFC3FF.
+        /// bits and takes DMPORT2's bit 16 off a model without it. Example: with Tuner, Rhapsody
+        /// and DMPORT2 only, 0x02FFC3FF + 0x04000000 + 0x01000000 = 0x07FFC3FF.
         /// </summary>
         int m_iAllChackData = 0x02FFC3FF;   // 入力端子のデフォルトのAll値
 
@@ -290,6 +290,7 @@ namespace Belbenor
             {
                 // With a single DMPORT, the DMPORT1 row is relabelled but keeps bit 15.
                 m_strInputDevice[(int)enumInputName.DMPORT1] = "DMPORT";
+                m_iAllChackData -= 0x00010000;
             }
             m_arryaInputItem.Add(((int)enumInputName.Server));
             if (ModelInfo.IsRhapsodyEnabled())

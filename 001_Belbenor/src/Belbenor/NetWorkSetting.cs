@@ -488,10 +488,14 @@ namespace Belbenor
 				{
 					// When no settings have been read yet the client array is still null, so the
 					// current settings are fetched from the unit (source 0) first. Only each
-					// client's connection flag is overwritten below; every other client field goes
-					// back exactly as it was read, so skipping this read would send an empty
-					// client list.
+					// client's connection flag is overwritten below, from the table, which takes
+					// the fetched flags; every other client field goes back exactly as it was
+					// read, so skipping this read would send an empty client list.
 					m_iStrDataIF.GetNetworkSettings(out m_pNetworkSetting, 0);
+					for (int i = 0; i < m_iConnectCount; i++)
+					{
+						m_ConnectListData[i, 3].SetData(m_pNetworkSetting.m_Client[i].m_nConnection);
+					}
 				}
 
 				m_pNetworkSetting.m_strNetwork_Name = m_strNetworkName;
@@ -1253,6 +1257,12 @@ namespace Belbenor
 					m_ConnectListData[i, 0].SetData(m_strctControler[i].strName);
 					m_ConnectListData[i, 1].SetData(m_strctControler[i].GetIPAddressString());
 					m_ConnectListData[i, 2].SetData(m_strctControler[i].GetMACAddressString());
+					m_ConnectListData[i, 3].SetData(m_strctControler[i].iConnection);
+					// SetDataToIF writes back the clients as read, so they are cleared there too.
+					if (m_pNetworkSetting.m_Client != null)
+					{
+						m_pNetworkSetting.m_Client[i] = new __MIDL___MIDL_itf_IPSTRDataIF_0000_0000_0038();
+					}
 				}
 
 				DisplayData();

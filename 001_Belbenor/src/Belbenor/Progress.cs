@@ -215,6 +215,8 @@ namespace Belbenor
 					dlg.SetButton2Title("Retry");
 
 					dlg.ShowDialog();
+					// the clicked button stays readable once the box is disposed
+					dlg.Dispose();
 
 					// Button 2 is Retry: the bar is reset and the callback runs again on a new
 					// thread. Any other result closes the dialog.

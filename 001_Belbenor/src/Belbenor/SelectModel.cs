@@ -135,7 +135,11 @@ namespace Belbenor
                         }
                         catch (Exception)
                         {
-                            ;
+                            // No search runs, so no completion comes: the error is shown and,
+                            // as with Exit, nothing is selected.
+                            ErrorMsgBox.Show();
+                            m_bIPSTRSelected = false;
+                            CloseDlalog();
                         }
                     }
                     else
@@ -304,7 +308,9 @@ namespace Belbenor
             }
             catch (Exception )
             {
-                ;
+                // No search runs, so Rescan is offered again.
+                ErrorMsgBox.Show();
+                button_Rescan.Enabled = true;
             }
         }
 

@@ -336,7 +336,7 @@ namespace Belbenor
                 string strTmp = dlg.FileName;
 
                 // Error check 
-                if(!(strTmp.EndsWith(".zip")))
+                if(!(strTmp.EndsWith(".zip", StringComparison.OrdinalIgnoreCase)))
                 {
                     MessageBox.Show(Resources.CantUpdate, "Error");
                     dlg.Dispose();
@@ -489,6 +489,7 @@ namespace Belbenor
             {
                 FirmwareUpdate dlg = new FirmwareUpdate(m_iStrDataIF);
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
             else
             {

@@ -92,7 +92,10 @@ namespace Belbenor
             {
                 // Going away is no loss of focus to report: under Mono it would destroy the editor again.
                 m_TextBoxEdit.LostFocus -= new EventHandler(m_TextBoxEdit_LostFocus);
+                // The box does not dispose the font it was given.
+                Font font = m_TextBoxEdit.Font;
                 m_TextBoxEdit.Dispose();
+                font.Dispose();
                 m_TextBoxEdit = null;
             }
 

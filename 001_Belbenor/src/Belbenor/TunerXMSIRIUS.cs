@@ -838,15 +838,19 @@ namespace Belbenor
 					// Appear methods do nothing while their pull-down still exists.
 					DestroyAllEditWindow(true);
 
-					//1)set update flag
+					//1)set update flag, for the cells that have an editor
 
-					if (m_listViewTnr == m_listViewTnrXM)
+					if (lvsiSelect.Equals(lviSelect.SubItems[(int)Param.CHNUMBER + 1]) ||
+						lvsiSelect.Equals(lviSelect.SubItems[(int)Param.SOUNDFIELD + 1]))
 					{
-						XMParamUpdated(true);
-					}
-					else
-					{
-						SRParamUpdated(true);
+						if (m_listViewTnr == m_listViewTnrXM)
+						{
+							XMParamUpdated(true);
+						}
+						else
+						{
+							SRParamUpdated(true);
+						}
 					}
 
 

@@ -68,7 +68,10 @@ namespace Belbenor
 			{
 				// Going away is no loss of focus to report: under Mono it would destroy the editor again.
 				m_numericUpDownEdit.LostFocus -= new EventHandler(m_numericUpDownEdit_LostFocus);
+				// The box does not dispose the font it was given.
+				Font font = m_numericUpDownEdit.Font;
 				m_numericUpDownEdit.Dispose();
+				font.Dispose();
 				m_numericUpDownEdit= null;
 			}
 		}

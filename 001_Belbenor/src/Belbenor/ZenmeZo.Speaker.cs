@@ -838,9 +838,9 @@ namespace Belbenor
                 {
                     if (ModelInfo.IsSetatingPositionRenameEnabled())
                     {
-                        var posName = this.m_strSeatingPosition[iPositon];
-                        // Names are padded with spaces to at least 8 characters. Longer names are
-                        // passed through unchanged.
+                        var posName = this.m_strSeatingPosition[iPositon] ?? "";
+                        // Names are padded with spaces to at least 8 characters (a name never read
+                        // or typed is written blank). Longer names are passed through unchanged.
                         while (posName.Length < 8)
                         {
                             posName += " ";
@@ -1009,9 +1009,9 @@ namespace Belbenor
         }
 
         /// <summary>
-        /// Back-assign is allowed only for layouts without surround-back speakers. Otherwise it is
-        /// forced to OFF, and because the setting is shared by all positions, this affects all of
-        /// them.
+        /// Back-assign is allowed only for layouts without surround-back speakers, and there the
+        /// remembered choice is restored. Otherwise it is forced to OFF, and because the setting
+        /// is shared by all positions, this affects all of them.
         /// </summary>
         public void SetSpkSurBackAssign(string strSpkPattern)
         {
@@ -1027,9 +1027,10 @@ namespace Belbenor
                 m_comboBoxSpkSurBackAssign.Enabled = true;
                 try
                 {
-                    // The stored code is used directly as the combo index. An index outside the
-                    // item list throws, and the message box shows the error.
-                    m_comboBoxSpkSurBackAssign.SelectedIndex = this.m_SpkSurBackAssign.GetData();
+                    // The remembered code is used directly as the combo index. An index outside
+                    // the item list throws, and the message box shows the error.
+                    m_comboBoxSpkSurBackAssign.SelectedIndex = this.m_OldSurrBackAssign;
+                    this.m_SpkSurBackAssign.SetData(this.m_OldSurrBackAssign);
                 }
                 catch (Exception exp)
                 {
