@@ -167,7 +167,10 @@ internal class PullDownEdit
         {
             // Going away is no loss of focus to report: under Mono it would destroy the editor again.
             m_PullDownEdit.LostFocus -= new System.EventHandler(this.m_PullDownEdit_LostFocus);
+            // The box does not dispose the font it was given.
+            Font font = m_PullDownEdit.Font;
             m_PullDownEdit.Dispose();
+            font.Dispose();
             m_PullDownEdit = null;
         }
     }

@@ -140,6 +140,7 @@ namespace Belbenor
 
 				//펜 제거
 				redPen.Dispose();
+				greayPen.Dispose();
 				graph.Dispose();
 			}
 
@@ -155,6 +156,7 @@ namespace Belbenor
 				Pen greyPen = new System.Drawing.Pen(Color.Gray, 1);
 
 				//Bitmap를 만든다.
+				if (m_pictureBox.Image != null) m_pictureBox.Image.Dispose();
 				m_pictureBox.Image = new Bitmap(m_pictureBox.Width,  m_pictureBox.Height);
 				float oneVoloumeHeight = (m_pictureBox.Height / 2) / 10f;
 				Graphics graph = Graphics.FromImage(m_pictureBox.Image);
@@ -194,6 +196,7 @@ namespace Belbenor
 				}
 
 				//펜 제거
+				greyPen.Dispose();
 				graph.Dispose();
 			}
 		} //End of EQCurve...

@@ -1103,8 +1103,9 @@ namespace Belbenor {
 				((Progress)sender).SetProgressPos(93);
 			}
 			if((tabFlags&ShowTabFlags.System) == ShowTabFlags.System && (SystemSettingMode.IsParamUpdated())) {
-				// The result is not checked here, so a failed system write still reports success.
-				SystemSettingMode.SetDataToIF(1);
+				if(!SystemSettingMode.SetDataToIF(1)) {
+					return;
+				}
 			}
 			((Progress)sender).SetProgressPos(100);
 			((Progress)sender).m_CallbackResult = true;

@@ -734,7 +734,11 @@ namespace Belbenor
 					m_LVSBITM = dummyLVSBITM;
 
 					DestroyAllEditWindow(true);
-					ParamUpdated(true);
+					// Only the connection column has an editor.
+					if (dummyLVSBITM.Equals(dummyLVITM.SubItems[3]))
+					{
+						ParamUpdated(true);
+					}
 
 					if (dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[3]))
 					{
@@ -1212,10 +1216,10 @@ namespace Belbenor
 			{
 				try
 				{
-					// Any integer is accepted. Text that does not parse keeps the previous port.
-					// In both cases the box is rewritten with the stored port, so it always shows
-					// what will be sent.
-					m_iProxyPort = int.Parse(((TextBox)sender).Text);
+					// A port is two bytes. Text that does not parse as 0 to 65535 keeps the
+					// previous port. In both cases the box is rewritten with the stored port, so it
+					// always shows what will be sent.
+					m_iProxyPort = ushort.Parse(((TextBox)sender).Text);
 				}
 				catch { }
 				((TextBox)sender).Text = m_iProxyPort.ToString();

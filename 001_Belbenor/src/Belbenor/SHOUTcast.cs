@@ -434,7 +434,7 @@ namespace Belbenor
 			for (int iCnt=0;iCnt<5;iCnt++)
 			{
 				m_SHOUTListData[iCnt, 0].SetData("Name" + iCnt.ToString());
-				m_SHOUTListData[iCnt, 0].SetData(2);
+				m_SHOUTListData[iCnt, 2].SetData(2);
 			}
 		}
 

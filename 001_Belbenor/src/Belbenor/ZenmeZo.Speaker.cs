@@ -724,9 +724,12 @@ namespace Belbenor
 
             this.m_SpkImpedance.SetData(1);//8ohm
 
-            this.m_SpkCrossFreqFront[0].SetData(8);
-            this.m_SpkCrossFreqCenter[0].SetData(8);
-            this.m_SpkCrossFreqSurround[0].SetData(8);
+            for (int iPositon = 0; iPositon < 3; iPositon++)
+            {
+                this.m_SpkCrossFreqFront[iPositon].SetData(8);
+                this.m_SpkCrossFreqCenter[iPositon].SetData(8);
+                this.m_SpkCrossFreqSurround[iPositon].SetData(8);
+            }
 
             this.m_SpkSurBackAssign.SetData(0);//OFF
             this.m_SpkDistanceUnit.SetData(1);//feet
