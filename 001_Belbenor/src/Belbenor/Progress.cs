@@ -14,13 +14,15 @@ namespace Belbenor
 		#region  const
 
 		/// <summary>
-		/// Private messages at WM_USER (0x0400) + 1, + 2 and + 3.
+		/// Private messages at WM_USER (0x0400) + 0x11, + 0x12 and + 0x13, clear of WM_USER + 1
+		/// and + 3, which Mono's WinForms sends a window when the pointer enters it and for an
+		/// Invoke.
 		/// </summary>
-		private const int		WM_USER_SETPROGRESS		= 0x0401;
+		private const int		WM_USER_SETPROGRESS		= 0x0411;
 
-		private const int		WM_USER_CLOSEDIALOG		= 0x0402;
+		private const int		WM_USER_CLOSEDIALOG		= 0x0412;
 
-		private const int		WM_USER_ERROR			= 0x0403;
+		private const int		WM_USER_ERROR			= 0x0413;
 
 
 		private const uint		SC_CLOSE				= 0xF060;	//  ✖メニュー
