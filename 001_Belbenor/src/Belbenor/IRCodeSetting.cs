@@ -1869,8 +1869,8 @@ namespace Belbenor
             {
                 DestroyAllEditWindow(true);
 
-                // The first column, the component name, is never editable.
-                if (LVSBI.Equals(m_listView.Items[i].SubItems[0]))
+                // The first column, the component name, is never editable, in any row.
+                if (LVSBI.Equals(LVI.SubItems[0]))
                 {
                     return;
                 }

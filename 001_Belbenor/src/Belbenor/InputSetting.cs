@@ -2109,10 +2109,10 @@ namespace Belbenor
             }
 
             // The click is matched against the sub-items of each row. Clicking the Function column
-            // closes any open editor and opens nothing.
+            // of any row closes any open editor and opens nothing.
             for (int iRow = 0; iRow < m_listViewInpSouceList.Items.Count; iRow++)
             {
-                if (clickSubItem.Equals(m_listViewInpSouceList.Items[iRow].SubItems[(int)Param.Function]))
+                if (clickSubItem.Equals(clickItem.SubItems[(int)Param.Function]))
                 {
                     this.DestroyAllEditWindow(true);
                     return;

@@ -478,11 +478,11 @@ namespace Belbenor
                 return;
             }
 
-            // Each edit path returns on the first row, so later rows are compared only if the
-            // click is not in row 0. Clicking the "No." column just closes any open editor.
+            // Each edit path returns on the clicked row. Clicking the "No." column of any row just
+            // closes any open editor.
             for (int i = 0; i < m_listViewSHOUT.Items.Count; i++)
             {
-                if (lvsi == m_listViewSHOUT.Items[i].SubItems[0])
+                if (lvsi == li.SubItems[0])
                 {
                     DestroyAllEditWindow(true);
                     return;

@@ -706,9 +706,9 @@ namespace Belbenor
 
             for(int i = 0; i < m_listViewTnr.Items.Count; i++)
             {
-                // This compares against subitem 0, the "Preset" number column. A click there only
-                // closes any open editor and does not start a new one.
-                if(lvsItem.Equals(m_listViewTnr.Items[i].SubItems[(int)ParamFM.Name + 0]))
+                // This compares against subitem 0 of the clicked row, the "Preset" number column. A
+                // click there only closes any open editor and does not start a new one.
+                if(lvsItem.Equals(lviItem.SubItems[(int)ParamFM.Name + 0]))
                 {
                     DestroyAllEditWindow(true);
                     break;

@@ -1238,7 +1238,7 @@ namespace Belbenor
 
             for (int i = 0; i < this.m_listViewSpkSpkSetting.Items.Count; i++)
             {
-                if (lvsi.Equals(this.m_listViewSpkSpkSetting.Items[i].SubItems[0]))
+                if (lvsi.Equals(lvi.SubItems[0]))
                 {
                     this.DestroyAllEditWindow(true);
                     return;
