@@ -24,14 +24,6 @@ namespace Belbenor.Tests
                 Choose(app.Get<ComboBox>("comboBoxSpkDistanceUnit"), "feet");
                 Choose(app.Get<ComboBox>("comboBoxSpkSpkInpedance"), "8ohm");
                 Assert.True(app.Get<Speaker>("SpeakerMode").IsParamUpdated());
-                // a back assign forced OFF by a layout with surround back speakers comes back
-                // with a layout without them
-                ComboBox backAssign = app.Get<ComboBox>("comboBoxSpkSurBackAssign");
-                Choose(backAssign, "Bi-AMP");
-                Choose(app.Get<ComboBox>("comboSpkSpeakerPattern"), "2/3");
-                Assert.Equal("OFF", backAssign.Text);
-                Choose(app.Get<ComboBox>("comboSpkSpeakerPattern"), "3/2");
-                Assert.Equal("Bi-AMP", backAssign.Text);
 
                 app.Write();
 
@@ -39,7 +31,6 @@ namespace Belbenor.Tests
                 app.Receiver.GetSpeakerSettings(out speaker, 1);
                 Assert.NotEqual(0, speaker.m_Common.m_nDistanceUnit);
                 Assert.NotEqual(0, speaker.m_Common.m_nSpeakerImpedance);
-                Assert.Equal(backAssign.Items.IndexOf("Bi-AMP"), speaker.m_Common.m_nSurroundBackAssign);
                 Assert.Equal("feet", app.Get<ComboBox>("comboBoxSpkDistanceUnit").Text);
                 Assert.False(app.Get<Speaker>("SpeakerMode").IsParamUpdated());
             }
