@@ -719,11 +719,11 @@ namespace Belbenor
 			if (dummyLVSBITM == null) return;
 			for (int i = 0; i < m_Item.Length; i++)
 			{
-				// Clicks on the name, IP or MAC column only close any open editor and commit its
-				// value. Only the connection column (index 3) can be edited.
-				if (dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[0]) ||
-					dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[1]) ||
-					dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[2]))
+				// Clicks on the name, IP or MAC column of any row only close any open editor and
+				// commit its value. Only the connection column (index 3) can be edited.
+				if (dummyLVSBITM.Equals(dummyLVITM.SubItems[0]) ||
+					dummyLVSBITM.Equals(dummyLVITM.SubItems[1]) ||
+					dummyLVSBITM.Equals(dummyLVITM.SubItems[2]))
 				{
 					DestroyAllEditWindow(true);
 					return;
@@ -734,11 +734,7 @@ namespace Belbenor
 					m_LVSBITM = dummyLVSBITM;
 
 					DestroyAllEditWindow(true);
-					// Only the connection column has an editor.
-					if (dummyLVSBITM.Equals(dummyLVITM.SubItems[3]))
-					{
-						ParamUpdated(true);
-					}
+					ParamUpdated(true);
 
 					if (dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[3]))
 					{
