@@ -1,6 +1,6 @@
 // STAND-IN: this file is not the receiver's data-interface library. There is no COM and no AV
 // receiver on this machine, so off Windows the build compiles this managed class in place of
-// 002_IPSTRDataIFLib/src/IPSTRSettingsClass.cs. It models one receiver on this machine: its
+// IPSTRDataIFLib/src/IPSTRSettingsClass.cs. It models one receiver on this machine: its
 // memory (nMethod 1), the library's own buffer (nMethod 0) that SaveSettings and LoadSettings
 // move to and from a CSV file, the search, selection and restart, and a firmware update. Its
 // identity comes from the environment variables BELBENOR_RCV_MODEL (A64, A55, A45),
