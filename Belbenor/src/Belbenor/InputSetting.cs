@@ -6,20 +6,11 @@ using Belbenor.Properties;
 
 namespace Belbenor
 {
-    // ûϐݒEBhEER^[
-
-    #region ݒæ݁XɃZbgIC
-
-
-    /// <summary>
-    /// ͐ݒEBhEꗗXg{bNXC̃Xgblv
-    /// </summary>
     internal class InputSetting
     {
         private const string cnstrNA = "N/A";
         private const int ICONIMAGEWIDTH = 25;
 
-        // IPSTRDataIF̎Qƍ쐬
         private InpSetData[,] m_strSourceListData;
 
         private ListView m_listViewInpSouceList;
@@ -111,27 +102,16 @@ namespace Belbenor
             Tuner    
         }
         
-        /// <summary>
-        /// ftHgXg([^
-        /// </summary>
         private struct InpSetData
         {
             private string m_strData;
             private int m_iData;
 
-            /// <summary>
-            /// úݒ
-            /// </summary>
             public void Init()
             {
                 m_iData = 0;
             }
 
-            /// <summary>
-            /// strlSZb^
-            /// </summary>
-            /// <param name="strNewData">strlU</param>
-            /// <returns></returns>
             public bool SetData(string strNewData)
             {
                 // Returns true only when the value actually changed, so a caller can tell an edit
@@ -147,11 +127,6 @@ namespace Belbenor
                 }
             }
 
-            /// <summary>
-            /// ̒lZbg
-            /// </summary>
-            /// <param name="iNewData">ݒl</param>
-            /// <returns>̒l</returns>
             public bool SetData(int iNewData)
             {
                 if (m_iData != iNewData)
@@ -165,28 +140,16 @@ namespace Belbenor
                 }
             }
 
-            /// <summary>
-            /// lC擾
-            /// </summary>
-            /// <returns>[^̒l</returns>
             public int GetData()
             {
                 return m_iData;
             }
 
-            /// <summary>
-            /// strlCl
-            /// </summary>
-            /// <returns>[^̒l</returns>
             public string GetstrData()
             {
                 return m_strData;
             }
 
-            /// <summary>
-            /// IPSTRIFqstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetIconDlna(string strInData)
             {
                 int iData = 0;
@@ -245,10 +208,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToIconString()
             {
                 string strData = "";
@@ -304,10 +263,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetVAssignDlna(string strInData)
             {
                 int iData = 0;
@@ -368,10 +323,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToVAssignString()
             {
                 string strData = "";
@@ -429,10 +380,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetAAssignDlna(string strInData)
             {
                 int iData = 0;
@@ -474,10 +421,6 @@ namespace Belbenor
 
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToAAssignString()
             {
                 string strData = "";
@@ -517,10 +460,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetSFDlna(string strInData)
             {
                 int iData = 0;
@@ -589,10 +528,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToSFString()
             {
                 string strData = "";
@@ -659,10 +594,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetDPriorityDlna(string strInData)
             {
                 int iData = 0;
@@ -681,10 +612,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToDPriorityString()
             {
                 string strData = "";
@@ -704,10 +631,6 @@ namespace Belbenor
 
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetSWLevelDlna(string strInData)
             {
                 int iData = 0;
@@ -729,10 +652,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToSWLevelString()
             {
                 string strData = "";
@@ -755,10 +674,6 @@ namespace Belbenor
 
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetADualModeDlna(string strInData)
             {
                 int iData = 0;
@@ -780,10 +695,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToADualModeString()
             {
                 string strData = "";
@@ -805,10 +716,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetLegatoDlna(string strInData)
             {
                 int iData = 0;
@@ -827,10 +734,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToLegatoString()
             {
                 string strData = "";
@@ -849,10 +752,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetVResolDlna(string strInData)
             {
                 int iData = 0;
@@ -886,10 +785,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToVResolString()
             {
                 string strData = "";
@@ -924,10 +819,6 @@ namespace Belbenor
 
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetVZoneResolDlna(string strInData)
             {
                 int iData = 0;
@@ -953,10 +844,6 @@ namespace Belbenor
 
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToVZoneResolString()
             {
                 string strData = "";
@@ -981,10 +868,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetAVSincDlna(string strInData)
             {
                 int iData = 0;
@@ -1096,10 +979,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToAVSyncString()
             {
                 // The stored value is the step count in 10 ms steps. For example, 12 becomes
@@ -1109,10 +988,6 @@ namespace Belbenor
                 else return "";
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetOnOffDlna(string strInData)
             {
                 int iData = 0;
@@ -1131,10 +1006,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToOnOffString()
             {
                 string strData = "";
@@ -1153,10 +1024,6 @@ namespace Belbenor
                 return strData;
             }
 
-            /// <summary>
-            /// IPSTRIF qstrݒ̒lɕϊē̃[^ɐݒ
-            /// </summary>
-            /// <param name="strInData">IPSTRIF̃strl</param>
             public void SetAudioOutDlna(string strInData)
             {
                 int iData = 0;
@@ -1175,10 +1042,6 @@ namespace Belbenor
                 this.SetData(iData);
             }
 
-            /// <summary>
-            /// [^̒lstrݒ̒l֕Ԋ
-            /// </summary>
-            /// <returns>IPSTRIF̃strl</returns>
             public string ToAudioOutString()
             {
                 string strData = "";
@@ -1283,36 +1146,21 @@ namespace Belbenor
             }
         };
 
-        /// <summary>
-        /// ListViewColose[^̗ C[vp
-        /// </summary>
         private enum Param
         {
             /// <summary>Function  </summary>
             Function = 0,
-            /// <summary>A C R </summary>
             Icon = 1,
-            /// <summary>pM[</summary>
             Name,
-            /// <summary> f͐ </summary>
             VAssign,
-            /// <summary>GARŒ͐ </summary>
             AAssign,
-            /// <summary>TEh tB[h </summary>
             SoundField,
-            /// <summary>A/Vp </summary>
             AVSync,
-            /// <summary>foR[hDæ </summary>
             DPriority,
-            /// <summary>SWxK </summary>
             SWLevel,
-            /// <summary>sWLPF </summary>
             SWLPF
         };
 
-        /// <summary>
-        /// ^ݒpΏۏ  (6.12.16 MODIFY)
-        /// </summary>
         struct TablePosition
         {
             public int Row;
@@ -1320,10 +1168,6 @@ namespace Belbenor
         }
         
 
-        /// <summary>
-        /// O[oϐRg[̏ݒ
-        /// </summary>
-        /// <param name="InpSettingCtl">O[oϐRg[</param>
         public void Init(strctInpSettingControl InpSettingCtl)
         {
             // Copies the control references from the form, and must run before
@@ -1355,47 +1199,35 @@ namespace Belbenor
             this.m_groupInpAudio = InpSettingCtl.groupInpAudio;
             this.m_groupBoxInpHDMI = InpSettingCtl.groupBoxInpHDMI;
 
-            // IPSTRDataIFי
             this.m_strSourceListData = new InpSetData[m_SourceListCount, 10];
 
         }
 
-        /// <summary>
-        /// &B
-        /// ͐ݒEBhEIIPSTRIF_ImxꗗXgʏ
-        /// </summary>
         public void SetInputSettingListViewItem(int iDestination)
         {
             // m_arryaInputItem is appended to on each call and never cleared, so this method is
             // meant to run once per instance.
             this.m_iDestination = iDestination;
-            // ͑SݒEBhE̓A}`Ŏ擾
             this.m_Item = new ListViewItem[m_SourceListCount];
 
-            // XgrͼvpeBݒ肷
-            m_listViewInpSouceList.View = View.Details;					// g\\
+            m_listViewInpSouceList.View = View.Details;
             // OwnerDraw is needed because DrawIcon paints the icon column itself and the striped
             // row background.
-            m_listViewInpSouceList.LabelEdit = true;					// `[ݒlEbhEƔ̈ӂňɂԂ,true.
-            m_listViewInpSouceList.OwnerDraw = true;					// `@IUjݒECxg
-            // CavSŕϐ₷, Ԗڂ̓eXg\. 
-            // Windows Forms ExplorerStyleCg܂.
-            // `probl͂̃Cavttő
-            // j[A}`h蒆ɂr`悷܂Ȃ̂ŎŐ}邵
+            m_listViewInpSouceList.LabelEdit = true;
+            m_listViewInpSouceList.OwnerDraw = true;
 
-            // ݒeomX̒lC^tF[XoRAڂ̒l͑
-            m_listViewInpSouceList.Columns.Add("Input", 68, HorizontalAlignment.Center);	// SñĶ
-            m_listViewInpSouceList.Columns.Add("Icon", 36, HorizontalAlignment.Center);						// Vw
-            m_listViewInpSouceList.Columns.Add("Name", 64, HorizontalAlignment.Center);						// XiQçeXgȊO{^SÏ
-            m_listViewInpSouceList.Columns.Add("Video Assign", 75, HorizontalAlignment.Center);					// O[oïôçĎ
-            m_listViewInpSouceList.Columns.Add("Audio Assign", 75, HorizontalAlignment.Center);					// O[oïôçĎ
-            m_listViewInpSouceList.Columns.Add("Sound Field", 75, HorizontalAlignment.Center);				// O[oïôçĎ
-            m_listViewInpSouceList.Columns.Add("A/V Sync", 66, HorizontalAlignment.Center);						// O[oïôçĎ
-            m_listViewInpSouceList.Columns.Add("Decode Priority", 64, HorizontalAlignment.Center);				// O[oïôçĎ
-            m_listViewInpSouceList.Columns.Add("SW Level", 62, HorizontalAlignment.Center);						// O[oïôçĎ
+            m_listViewInpSouceList.Columns.Add("Input", 68, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Icon", 36, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Name", 64, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Video Assign", 75, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Audio Assign", 75, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Sound Field", 75, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("A/V Sync", 66, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("Decode Priority", 64, HorizontalAlignment.Center);
+            m_listViewInpSouceList.Columns.Add("SW Level", 62, HorizontalAlignment.Center);
             if (ModelInfo.IsSubwooferLPFEnabled())
             {
-                m_listViewInpSouceList.Columns.Add("SW LPF", 62, HorizontalAlignment.Center);						// O[oïôçĎ
+                m_listViewInpSouceList.Columns.Add("SW LPF", 62, HorizontalAlignment.Center);
             }
             m_listViewInpSouceList.Font = new Font("Arial", 9);
             
@@ -1430,15 +1262,14 @@ namespace Belbenor
             // m_SourceListCount. Row n of the list view maps to m_arryaInputItem[n].
             this.m_Item = new ListViewItem[m_arryaInputItem.Count];
 
-            // Xgɑs鍀ڃANX쐬т󔒂Ŗ߂.
             const string sspace = "        ";
             // Every row gets the same fixed number of sub-items, in the order of the Param enum.
             // Code elsewhere indexes SubItems by (int)Param, so this order has to match the column
             // order added above.
             for (int icount = 0; icount < m_arryaInputItem.Count; icount++)
             {
-                m_Item[icount] = new ListViewItem("", 0);	// ItemNameEInd
-                m_Item[icount].SubItems.Add(sspace);	// SubI[hƂꍇ́uSubItems[1]v(ꍇsspace)
+                m_Item[icount] = new ListViewItem("", 0);
+                m_Item[icount].SubItems.Add(sspace);
                 m_Item[icount].SubItems.Add("");
                 m_Item[icount].SubItems.Add("");
                 m_Item[icount].SubItems.Add("");
@@ -1451,16 +1282,13 @@ namespace Belbenor
                 // SubItems[(int)Param.SWLPF] does not exist for a row.
                 if (ModelInfo.IsSubwooferLPFEnabled()) m_Item[icount].SubItems.Add("");
 
-                m_listViewInpSouceList.Items.Add(m_Item[icount]);	// If[^gEɑsǉ
+                m_listViewInpSouceList.Items.Add(m_Item[icount]);
             }
 
             this.AdjustGrobalPullDownPosition();
             this.DisplayData();
         }
 
-        /// <summary>
-        /// Ԃɂڴݸ(IPSTRcbg
-        /// </summary>
         private void AdjustGrobalPullDownPosition()
         {
             int iGroundDropDownItem = 0;
@@ -1643,11 +1471,6 @@ namespace Belbenor
             this.m_comboBoxInpZoneRes.Visible = ModelInfo.IsZoneResolutionEnabled();
         }
 
-        /// <summary>
-        /// XgCfbNXlI[fbNX֕ϊ
-        /// </summary>
-        /// <param name="iIndex">擾IuWFNgCf[^</param>
-        /// <returns>C[vf[^</returns>
         public int IFDataOfRow(int iIndex)
         {
             // Converts a list row into an input type, for example row 9 into Tuner when the tuner
@@ -1655,71 +1478,39 @@ namespace Belbenor
             return int.Parse(m_arryaInputItem[iIndex].ToString());
         }
 
-        /// <summary>
-        /// C[vf[^XgCfbNXI[֕ϊ
-        /// </summary>
-        /// <param name="iIFData">C[vf[^</param>
-        /// <returns>XgCfbN</returns>
         public int RowOfIFData(int iIFData)
         {
             // Returns -1 for an input type the model does not list.
             return m_arryaInputItem.IndexOf(iIFData);
         }
 
-        /// <summary>
-        /// ͌ `Ct̒X֐
-        /// [U[ImHl̏IuWFNg蕔i̎擾
-        /// </summary>
-        /// <param name="bflag">IuWFNg蕔XV</param>
         public void ParamIndivUpdated(bool bflag)
         {
             m_bIndivUpdateParam = bflag;
         }
 
-        /// <summary>
-        /// ͌ `Ct̐ԋp
-        /// [U[ImHl̏IuWFNg蕔i̎擾
-        /// </summary>
-        /// <returns>IuWFNg蕔XV</returns>
         public bool IsParamIndivUpdated()
         {
             return m_bIndivUpdateParam;
         }
 
-        /// <summary>
-        /// ͌ `Ct̒X֐
-        /// [U[ImHl̃O[oi̎擾
-        /// </summary>
-        /// <param name="bflag">IuWFNg蕔XV</param>
         public void ParamGlobalUpdated(bool bflag)
         {
             m_bGlobalUpdateParam = bflag;
         }
 
-        /// <summary>
-        /// ͌ `Ct̐ԋp
-        /// [U[ImHl̃O[oi̎擾
-        /// </summary>
-        /// <returns>IuWFNg蕔XV</returns>
         public bool IsParamGlobalUpdated()
         {
             return m_bGlobalUpdateParam;
         }
 
 
-        /// <summary>
-        /// f[^Ҏw
-        /// Indiv̓fBbpC\Local[oϐۑ
-        /// </summary>
         public void DisplayData()
         {
             this.DisplayIndivData();
             this.DisplayGlobalData();
         }
 
-        /// <summary>
-        /// Ҏ1  (6.12.16 MODIFY)
-        /// </summary>
         public void DisplayIndivData()
         {
             int iColum = 0;
@@ -1728,10 +1519,8 @@ namespace Belbenor
             {
                 iInpType = this.IFDataOfRow(iIndex);
 
-                // FunctionAIComAboutC^tF[XŘaɎw
                 this.m_Item[iIndex].SubItems[(int)Param.Function].Text = m_strSourceListData[iInpType, (int)Param.Function].GetstrData();
 
-                // NamemF
                 string strInpName = m_strSourceListData[iInpType, (int)Param.Name].GetstrData();
                 // An empty or blank name falls back to the function name for display only.
                 if (strInpName == null || 0 == strInpName.Trim().Length)
@@ -1740,7 +1529,6 @@ namespace Belbenor
                 }
                 this.m_Item[iIndex].SubItems[(int)Param.Name].Text = strInpName;
 
-                // VideoAssignݒ
                 iColum = (int)Param.VAssign;
                 // These inputs have no video assignment and are shown as N/A in grey.
                 if (iInpType == (int)InpType.TV
@@ -1758,7 +1546,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].Text = this.m_strSourceListData[iInpType, iColum].ToVAssignString();
                 }
 
-                // AudioAssignݒ
                 iColum = (int)Param.AAssign;
                 // Only inputs with a selectable audio jack show an assignment. All others show
                 // N/A.
@@ -1780,7 +1567,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].Text = cnstrNA;
                 }
 
-                // TEh Ztiݒ
                 iColum = (int)Param.SoundField;
                 if (iInpType == (int)InpType.MultiIn)
                 {
@@ -1792,7 +1578,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].Text = this.m_strSourceListData[iInpType, iColum].ToSFString();
                 }
 
-                // A/V synciݒ
                 iColum = (int)Param.AVSync;
                 if (iInpType == (int)InpType.MultiIn)
                 {
@@ -1804,7 +1589,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].Text = this.m_strSourceListData[iInpType, iColum].ToAVSyncString();
                 }
 
-                // fR[hDæiipϋ
                 iColum = (int)Param.DPriority;
                 if (iInpType == (int)InpType.Phono
                     || iInpType == (int)InpType.MultiIn
@@ -1832,7 +1616,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].ForeColor = SystemColors.ControlText;
                 }
 
-                // SW Levelibĥ݁j
                 iColum = (int)Param.SWLevel;
                 if (iInpType == (int)InpType.HDMI1
                     || iInpType == (int)InpType.HDMI2
@@ -1849,7 +1632,6 @@ namespace Belbenor
                     this.m_Item[iIndex].SubItems[iColum].Text = cnstrNA;
                 }
 
-                // SW LPFibĥ݁j
                 iColum = (int)Param.SWLPF;
                 if (iInpType == (int)InpType.HDMI1
                     || iInpType == (int)InpType.HDMI2
@@ -1868,9 +1650,6 @@ namespace Belbenor
             }
         }
 
-        /// <summary>
-        /// Ҏ2  (6.12.16 MODIFY)
-        /// </summary>
         public void DisplayGlobalData()
         {
             // Each combo box's SelectedIndex is set directly from the stored number. The item
@@ -1890,40 +1669,27 @@ namespace Belbenor
             this.m_comboBoxInpPassThrough.SelectedIndex = this.m_Pass_Through.GetData();
         }
 
-        /// <summary>
-        /// f[^IuWFNg蕔̎擾
-        /// </summary>
-        /// <param name="iFromIPSTR"> 1 L[
-        ///                           2 C̓^[</param>
-        /// <returns>f[^擾:true/s:false</returns>
         public bool GetIndividualDataFromIF(int iFromIPSTR)
         {
             // Any failure in the interface call is reported as false, and the local data keeps its
             // previous values.
             try
             {
-                m_iStrDataIF.GetIndividualInputSettings(out m_pIndivInput, iFromIPSTR); // IPSTRIF擾icpj
+                m_iStrDataIF.GetIndividualInputSettings(out m_pIndivInput, iFromIPSTR);
             }
             catch
             {                
                 return false;
             }
 
-            // GUISÉfoCX̒lɕϊĕ\
             for (int icount = 0; icount < 22; icount++)
             {
-                // IPSTRDataIF[^GUI^̒lɕϊ
                 GetGUIParam(icount, icount);
             }
 
             return true;
         }
 
-        /// <summary>
-        /// IPŚ@擾f[^GUI`ɕϊĕ\(6.12.16 MODIFY)
-        /// </summary>
-        /// <param name="iRow">GUIs</param>
-        /// <param name="iIFData">IPŚ@ݒeCfbN</param>
         private void GetGUIParam(int iRow, int iIFData)
         {
             this.m_strSourceListData[iRow, (int)Param.Function].SetData(this.m_pIndivInput.m_Input[iIFData].m_strFunction);
@@ -1940,32 +1706,22 @@ namespace Belbenor
             this.DebugWriteGetInputIndiv(iRow);
         }
 
-        /// <summary>
-        /// fobOŏꗗXgƌݒƂ̏o(Read) 
-        /// </summary>
         /// <param name="iRow"></param>
         private void DebugWriteGetInputIndiv(int iRow)
         {
         }
-        /// <summary>
-        /// O[oݒ̃f[^擾
-        /// </summary>
-        /// <param name="iFromIPSTR"> 1 L[
-        ///                           2 C̓^[</param>
-        /// <returns>f[^擾:true/s:false</returns>
         public bool GetGlobalDataFromIF(int iFromIPSTR)
         {
             // On failure the global values stay unchanged and false is returned.
             try
             {
-                m_iStrDataIF.GetGrobalInputSettings(out m_pGlobalInput, iFromIPSTR); // IPSTRIF擾icpj
+                m_iStrDataIF.GetGrobalInputSettings(out m_pGlobalInput, iFromIPSTR);
             }
             catch
             {                
                 return false;
             }
 
-            // GUI^̒lɕϊ
             m_iDualMode.SetData(m_pGlobalInput.m_nAudio_DualMono);
             m_iDigitalFilter.SetData(m_pGlobalInput.m_nAudio_DigitalLegatoLinear);
             m_iResolution.SetData(m_pGlobalInput.m_nVideo_Resolution);
@@ -1982,12 +1738,6 @@ namespace Belbenor
             return true;
         }
 
-        /// <summary>
-        /// f[^IuWFNg蕔̐ݒ
-        /// </summary>
-        /// <param name="iToIPSTR"> 1 L[
-        ///                         2 C̓^[</param>
-        /// <returns>f[^ݒ:true/s:false</returns> 
         public bool SetIndividualDataToIF(int iToIPSTR)
         {
             try
@@ -1996,7 +1746,7 @@ namespace Belbenor
                 // SetToIFParam fills the existing m_Input array entry by entry.
                 if (null == m_pIndivInput.m_Input)
                 {
-                    m_iStrDataIF.GetIndividualInputSettings(out m_pIndivInput, iToIPSTR); // IPSTRIF擾icpj
+                    m_iStrDataIF.GetIndividualInputSettings(out m_pIndivInput, iToIPSTR);
                 }
 
                 // Writes all 22 input types back, including those this model hides, using whatever
@@ -2015,11 +1765,6 @@ namespace Belbenor
             return true;
         }
 
-        /// <summary>
-        /// GUI̒lCf[^ɕϊĕۑ(6.12.16 MODIFY)
-        /// </summary>
-        /// <param name="iRow">GUIs</param>
-        /// <param name="iIFData">IPŚ@ݒeCfbN</param>
         private void SetToIFParam(int iRow, int iIFData)
         {
             this.m_pIndivInput.m_Input[iIFData].m_strFunction = this.m_strSourceListData[iRow, (int)Param.Function].GetstrData();
@@ -2036,25 +1781,15 @@ namespace Belbenor
             this.DebugWriteSetInputIndiv(iRow);
         }
 
-        /// <summary>
-        /// fobOŏꗗXgƌݒƂ̏o(Read) 
-        /// </summary>
         /// <param name="iRow"></param>
         private void DebugWriteSetInputIndiv(int iRow)
         {
         }
 
-        /// <summary>
-        /// O[oݒݒ(IPSTRcbg
-        /// </summary>
-        /// <param name="iToIPSTR"> 1 L[
-        ///                         2 C̓^[</param>
-        /// <returns>f[^ݒ:true/s:false</returns>
         public bool SetGlobalDataToIF(int iToIPSTR)
         {
             try
             {
-                // GUISÉfoCX̒lɕϊĕ\
                 m_pGlobalInput.m_nAudio_DualMono = (int)this.m_iDualMode.GetData();
                 m_pGlobalInput.m_nAudio_DigitalLegatoLinear = (int)this.m_iDigitalFilter.GetData();
                 m_pGlobalInput.m_nVideo_Resolution = (int)this.m_iResolution.GetData();
@@ -2068,7 +1803,6 @@ namespace Belbenor
                 m_pGlobalInput.m_nHDMI_24p_Sync = (int)this.m_24p_Sync.GetData();
                 m_pGlobalInput.m_nHDMI_Pass_Through = (int)this.m_Pass_Through.GetData();
 
-                // IPSTRIF`
                 this.m_iStrDataIF.PutGrobalInputSettings(ref m_pGlobalInput, iToIPSTR);
             }
             catch
@@ -2078,24 +1812,15 @@ namespace Belbenor
             return true;
         }
 
-        /// <summary>
-        /// Mouseʒuۑ
-        /// </summary>
-        /// <param name="sender">ィuWFNgAsender</param>
-        /// <param name="e">}EXq</param>
         public void SetMousePoint(object sender, MouseEventArgs e)
         {
             m_MousePos.X = e.X;
             m_MousePos.Y = e.Y;
         }
 
-        /// <summary>
-        /// ͐ݒۑ(6.12.16 MODIFY)
-        /// </summary>
         public void AppearTextEditWindow()
         {
             int iInpType;
-            //ListViewdM}EXxg_E擾
             ListViewItem clickItem = m_listViewInpSouceList.GetItemAt(m_MousePos.X, m_MousePos.Y);
             if (null == clickItem)
             {
@@ -2118,18 +1843,13 @@ namespace Belbenor
                     return;
                 }
 
-                // NJÌ\
                 m_LVITM = clickItem;
                 m_LVSBITM = clickSubItem;
 
-                //ꂼ̉ҏWCɓK؂\邽߂ɁA
-                //ݑ݂݂̂Ă܂Bb񂢂ȊOIɔj.
                 DestroyAllEditWindow(true);
 
-                // ςύX̃tO
                 ParamIndivUpdated(true);
 
-                // z񏈗OCfbN
                 iInpType = this.IFDataOfRow(iRow);
 
                 if (clickSubItem.Equals(m_listViewInpSouceList.Items[iRow].SubItems[(int)Param.Icon]))
@@ -2160,7 +1880,6 @@ namespace Belbenor
                     return;
                 }
 
-                // fR[hDæiରΏۍڂenψ
                 if (clickSubItem.Equals(m_listViewInpSouceList.Items[iRow].SubItems[(int)Param.SoundField]))
                 {
                     // Multi-channel input has no sound field or A/V sync setting, so clicks on
@@ -2201,7 +1920,6 @@ namespace Belbenor
                     return;
                 }
 
-                // SW Levelibĥ݁j
                 if (clickSubItem.Equals(m_listViewInpSouceList.Items[iRow].SubItems[(int)Param.SWLevel]))
                 {
                     // SW Level and SW LPF can be edited only on HDMI inputs, matching the N/A
@@ -2220,7 +1938,6 @@ namespace Belbenor
                     return;
                 }
 
-                // SW LPFibĥ݁j
                 if (clickSubItem.Equals(m_listViewInpSouceList.Items[iRow].SubItems[(int)Param.SWLPF]))
                 {
                     if (iInpType != (int)InpType.HDMI1
@@ -2239,24 +1956,14 @@ namespace Belbenor
             }
         }
 
-        /// <summary>
-        /// IPŚ@^Ŏw(6.12.16 New)
-        /// </summary>
-        /// <param name="iRow">GUIsԍ</param>
-        /// <param name="iColum">GUI</param>
         private void SetTableIndexPositionData(int iRow, int iColum)
         {
             this.m_TablePosition.Row = iRow;
             this.m_TablePosition.Colum = iColum;
         }
 
-        /// <summary>
-        /// Ct̗񎯕󂵂ҏWEBhEA|C^̌ĂяosƂ̔Ă 
-        /// </summary>
-        /// <param name="iRow">GUIðٕsԍ</param>
         private void AppearIconEdit(int iRow)
         {
-            //fBbgƂpIuWFNgł͂Ȃ\ʏ
             int iInpType = this.IFDataOfRow(iRow);
             // The icon cannot be changed for inputs that have a fixed icon. A second click while
             // the pull-down is open does nothing.
@@ -2283,20 +1990,16 @@ namespace Belbenor
                                 "ICON_DMPORT.png",
                                 "ICON_TUNER.png",
                                 "ICON_HADYCAM.png"};
-                // NIcǐH(Read)
                 int iIconData = m_strSourceListData[iInpType, (int)Param.Icon].GetData();
 
                 // The current icon number selects the pull-down's initial item, which relies on
                 // the item order here matching SetIconDlna.
                 this.m_PullDownIcon = new PullDownImgEdit(m_listViewInpSouceList, m_LVSBITM, item, iIconData);
-                this.m_PullDownIcon.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownIcon.LostFocus += new System.EventHandler(this.m_PullDownIcon_LostFocus);	// gTp[toct@C_[|b{bNXذ䂵
+                this.m_PullDownIcon.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownIcon.LostFocus += new System.EventHandler(this.m_PullDownIcon_LostFocus);
             }
         }
 
-        /// <summary>
-        /// Ct̗񎯕󂵂ҏWEBhEẴfXgN^Ăяo  
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownIcon_LostFocus(object sender, EventArgs e)
@@ -2306,13 +2009,8 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̖񎯕󂵂ҏWEBhEA|C^̌ĂяosƂ̔Ă
-        /// </summary>
-        /// <param name="iRow">GUIðٕsԍ</param>
         private void AppearNameEdit(int iRow)
         {
-            //fBbgƂpIuWFNgł͂Ȃ\ʏ
             int iInpType = this.IFDataOfRow(iRow);
             // Server and Rhapsody names are fixed. The editor is limited to 8 characters.
             if (null == m_TextBoxName
@@ -2322,7 +2020,7 @@ namespace Belbenor
                 string strNameData = m_strSourceListData[iInpType, (int)Param.Name].GetstrData();
 
                 this.m_TextBoxName = new TextBoxEdit(m_listViewInpSouceList, m_LVSBITM, strNameData, 8, false);
-                this.m_TextBoxName.LostFocus += new System.EventHandler(this.m_TextBoxName_LostFocus);	// gTp[toct@C_[|b{bNXذ䂵
+                this.m_TextBoxName.LostFocus += new System.EventHandler(this.m_TextBoxName_LostFocus);
                 this.m_TextBoxName.TextChanged += new System.EventHandler(this.m_TextBoxName_TextChanged);
             }
         }
@@ -2346,32 +2044,22 @@ namespace Belbenor
             bInTextChanged = false;
         }
 
-        /// <summary>
-        /// TextBox̎C$[ 
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_TextBoxName_LostFocus(object sender, EventArgs e)
         {
-            // Ƀ{bNXǉȂColuponCelledit[HłďĎʂɑ.
             this.DestroyAllEditWindow(true);
         }
 
 
-        /// <summary>
-        /// Ct̏񕶎̎擾͍ 
-        /// </summary>
         private void AppearVideoAssigneEdit()
         {
-            //fBbgƂpIuWFNgł͂Ȃ\
 
-            //擯IpX͉
             if (null == m_PullDownVideoAssign)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 int iInpType;
                 string[] item;
-                bool bPermisson = true;	// bDía
+                bool bPermisson = true;
 
                 iInpType = IFDataOfRow(m_TablePosition.Row);
 
@@ -2535,7 +2223,7 @@ namespace Belbenor
                         }
                     default:
                         {
-                            item = new String[1] { "" };	// _~[
+                            item = new String[1] { "" };
                             bPermisson = false;
                             break;
                         }
@@ -2545,15 +2233,12 @@ namespace Belbenor
                 if (bPermisson)
                 {
                     this.m_PullDownVideoAssign = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                    this.m_PullDownVideoAssign.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                    this.m_PullDownVideoAssign.LostFocus += new System.EventHandler(this.m_PullDownVideoAssign_LostFocus);	// gTp[
+                    this.m_PullDownVideoAssign.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                    this.m_PullDownVideoAssign.LostFocus += new System.EventHandler(this.m_PullDownVideoAssign_LostFocus);
                 }
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̏񕶎̎擾̃fXgN^Ăяo 
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownVideoAssign_LostFocus(object sender, EventArgs e)
@@ -2561,9 +2246,6 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ҏ\ŃObNbvɂXViBeBCołɎXVj
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDown_Choiced(object sender, EventArgs e)
@@ -2571,20 +2253,14 @@ namespace Belbenor
             this.DestroyAllEditWindow(true);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍
-        /// </summary>
         private void AppearAudioAssigneEdit()
         {
-            //fBbgƂpIuWFNgł͂Ȃ\
 
-            //擯IpX͉
             if (null == m_PullDownAudioAssign)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 int iInpType;
                 string[] item;
-                bool bPermisson = true;	// bDía
+                bool bPermisson = true;
 
                 iInpType = IFDataOfRow(m_TablePosition.Row);
 
@@ -2695,7 +2371,7 @@ namespace Belbenor
                         }                    
                     default:
                         {
-                            item = new String[1] { "" };	// _~[
+                            item = new String[1] { "" };
                             bPermisson = false;
                             break;
                         }
@@ -2705,15 +2381,12 @@ namespace Belbenor
                 if (bPermisson)
                 {
                     this.m_PullDownAudioAssign = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                    this.m_PullDownAudioAssign.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                    this.m_PullDownAudioAssign.LostFocus += new System.EventHandler(this.m_PullDownAudioAssign_LostFocus);	// gTp[
+                    this.m_PullDownAudioAssign.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                    this.m_PullDownAudioAssign.LostFocus += new System.EventHandler(this.m_PullDownAudioAssign_LostFocus);
                 }
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̏񕶎̎擾͍̃fXgN^Ăяo 
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownAudioAssign_LostFocus(object sender, EventArgs e)
@@ -2721,15 +2394,10 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍ 
-        /// </summary>
         private void AppearSoundFieldEdit()
         {
-            //擯IpX͉
             if (null == m_PullDownSoundField)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 System.Collections.ArrayList arryaItem;
 
                 arryaItem = new System.Collections.ArrayList();
@@ -2790,14 +2458,11 @@ namespace Belbenor
                 arryaItem.CopyTo(item);
 
                 this.m_PullDownSoundField = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                this.m_PullDownSoundField.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownSoundField.LostFocus += new System.EventHandler(this.m_PullDownSoundField_LostFocus);	// gTp[
+                this.m_PullDownSoundField.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownSoundField.LostFocus += new System.EventHandler(this.m_PullDownSoundField_LostFocus);
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍̃fXgN^Ăяo 
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownSoundField_LostFocus(object sender, EventArgs e)
@@ -2805,15 +2470,10 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍ 
-        /// </summary>
         private void AppearAVSyncEdit()
         {
-            //擯IpX͉
             if (null == m_PullDownAVSync)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 String[] item = new String[32] {
                                 "0ms",
                                 "10ms",
@@ -2850,14 +2510,11 @@ namespace Belbenor
 
 
                 this.m_PullDownAVSync = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                this.m_PullDownAVSync.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownAVSync.LostFocus += new System.EventHandler(this.m_PullDownAVSync_LostFocus);	// gTp[
+                this.m_PullDownAVSync.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownAVSync.LostFocus += new System.EventHandler(this.m_PullDownAVSync_LostFocus);
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍̃fXgN^Ăяo 
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownAVSync_LostFocus(object sender, EventArgs e)
@@ -2865,28 +2522,20 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍ 
-        /// </summary>
         private void AppearDPriorityEdit()
         {
-            //擯IpX͉
             if (null == m_PullDownDPriority)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 String[] item = new String[] {
                                 "AUTO",
                                 "PCM"};
 
                 this.m_PullDownDPriority = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                this.m_PullDownDPriority.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownDPriority.LostFocus += new System.EventHandler(this.m_PullDownDPriority_LostFocus);	// gTp[
+                this.m_PullDownDPriority.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownDPriority.LostFocus += new System.EventHandler(this.m_PullDownDPriority_LostFocus);
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍̃fXgN^Ăяo
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownDPriority_LostFocus(object sender, EventArgs e)
@@ -2894,17 +2543,11 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍
-        /// </summary>
         private void AppearSWLevelEdit()
         {
-            //HDMÎ݃\bh
 
-            //擯IpX͉
             if (null == m_PullDownSWLevel)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 String[] item = new String[] {
                                 "0dB",
                                 "+10dB",
@@ -2912,35 +2555,26 @@ namespace Belbenor
 
 
                 this.m_PullDownSWLevel = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                this.m_PullDownSWLevel.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownSWLevel.LostFocus += new System.EventHandler(this.m_PullDownSWLevel_LostFocus);	// gTp[
+                this.m_PullDownSWLevel.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownSWLevel.LostFocus += new System.EventHandler(this.m_PullDownSWLevel_LostFocus);
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍
-        /// </summary>
         private void AppearSWLPFEdit()
         {
-            //HDMÎ݃\bh
 
-            //擯IpX͉
             if (null == m_PullDownSWLPF)
             {
-                //菬Ifۂ́BȂÖْÉCgvB
                 String[] item = new String[] {
                                 "OFF",
                                 "ON"};
 
                 this.m_PullDownSWLPF = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
-                this.m_PullDownSWLPF.Choiced += new System.EventHandler(this.m_PullDown_Choiced);	// }EXkt@CrgI󂵂
-                this.m_PullDownSWLPF.LostFocus += new System.EventHandler(this.m_PullDownSWLPF_LostFocus);	// gTp[
+                this.m_PullDownSWLPF.Choiced += new System.EventHandler(this.m_PullDown_Choiced);
+                this.m_PullDownSWLPF.LostFocus += new System.EventHandler(this.m_PullDownSWLPF_LostFocus);
             }	// null check
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍̃fXgN^Ăяo
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownSWLevel_LostFocus(object sender, EventArgs e)
@@ -2948,9 +2582,6 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// Ct̗񎯕󕶎̎擾͍̃fXgN^Ăяo
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">EventArgs</param>
         private void m_PullDownSWLPF_LostFocus(object sender, EventArgs e)
@@ -2958,10 +2589,6 @@ namespace Belbenor
             this.DestroyAllEditWindow(false);
         }
 
-        /// <summary>
-        /// ҏWݒ(IPSTRcbgֈ)
-        /// </summary>
-        /// <param name="bUpdateValue">lXVtO</param>
         public void DestroyAllEditWindow(bool bUpdateValue)
         {
             // While the name text box is rewriting its own text in m_TextBoxName_TextChanged, the
@@ -2977,7 +2604,6 @@ namespace Belbenor
             // is converted here first.
             int iInpType = this.IFDataOfRow(m_TablePosition.Row);
 
-            //IcƕύX
             if (null != m_PullDownIcon)
             {
                 // Only one editor exists at a time. Each branch saves its value if asked to,
@@ -2985,10 +2611,10 @@ namespace Belbenor
                 // a clean state.
                 if (bUpdateValue)
                 {
-                    this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetIconDlna(m_PullDownIcon.GetString());					// ViK
+                    this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetIconDlna(m_PullDownIcon.GetString());
                 }
-                this.m_PullDownIcon.Destroy();					// oIu WFNgj
-                this.m_PullDownIcon = null;						// Nulll
+                this.m_PullDownIcon.Destroy();
+                this.m_PullDownIcon = null;
                 return;
             }
 
@@ -3004,32 +2630,29 @@ namespace Belbenor
                 // so a name is never longer than that.
                 for (j = len; j < 8; j++)
                 {
-                    strClickData += " ";					// œxک݂Ȃ^IɒCvÍŏڽwk܂B
+                    strClickData += " ";
                 }
-                this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetData(strClickData);   // ViK
+                this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetData(strClickData);
 
                 // A blank name shows the function name in the list, the same fallback
                 // DisplayIndivData uses. The padded blank string is still what gets stored.
                 if (0 != strClickData.Trim().Length)
                 {
-                    this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].GetstrData();	// Name C
+                    this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].GetstrData();
                 }
                 else
                 {
-                    this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, (int)Param.Function].GetstrData();	// Name C
+                    this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, (int)Param.Function].GetstrData();
                 }
-                this.m_TextBoxName.Destroy();					// oIu WFNgj
-                this.m_TextBoxName = null;						// Nulll
+                this.m_TextBoxName.Destroy();
+                this.m_TextBoxName = null;
 
                 return;
             }
 
-            // dnq LiܐؑŢ̂đΏ
             if (null != m_PullDownVideoAssign)
             {
                 string strClickData = m_PullDownVideoAssign.GetString();
-                // HDMȈ̖ꍇ́AComponent̓NLZ(7.3.10_)
-                // XPBHCONTROL for HDMIwOI</BO
                 if ((int)InpType.HDMI1 == iInpType
                     || (int)InpType.HDMI2 == iInpType
                     || (int)InpType.HDMI3 == iInpType
@@ -3058,22 +2681,19 @@ namespace Belbenor
                     }
                 }
 
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetVAssignDlna(strClickData);
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToVAssignString();
                 }
-                this.m_PullDownVideoAssign.Destroy();			// oIu WFNgj
-                this.m_PullDownVideoAssign = null;				// Nulll
+                this.m_PullDownVideoAssign.Destroy();
+                this.m_PullDownVideoAssign = null;
 
                 return;
             }
 
-            // dnp ҏW̍ڂɑ΂Ă̏
             if (null != m_PullDownAudioAssign)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetAAssignDlna(m_PullDownAudioAssign.GetString());
@@ -3091,98 +2711,84 @@ namespace Belbenor
                 {
                     this.m_Item[m_TablePosition.Row].SubItems[(int)Param.DPriority].ForeColor = SystemColors.ControlText;
                 }
-                this.m_PullDownAudioAssign.Destroy();			// oIu WFNgj
-                this.m_PullDownAudioAssign = null;				// Nulll
+                this.m_PullDownAudioAssign.Destroy();
+                this.m_PullDownAudioAssign = null;
 
                 return;
             }
 
-            // dnr TEh Ztiύ̍ꍇ̏
             if (null != m_PullDownSoundField)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetSFDlna(m_PullDownSoundField.GetString());
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToSFString();
                 }
-                this.m_PullDownSoundField.Destroy();			// oIu WFNgj
-                this.m_PullDownSoundField = null;				// Nulll
+                this.m_PullDownSoundField.Destroy();
+                this.m_PullDownSoundField = null;
 
                 return;
             }
 
-            // dnsA/V Syncݒiϗʂ
             if (null != m_PullDownAVSync)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetAVSincDlna(m_PullDownAVSync.GetString());
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToAVSyncString();
                 }
-                this.m_PullDownAVSync.Destroy();				// oIu WFNgj
-                this.m_PullDownAVSync = null;					// Nulll
+                this.m_PullDownAVSync.Destroy();
+                this.m_PullDownAVSync = null;
 
                 return;
             }
 
-            // dnt fR[hDæݒiϗʁj
             if (null != m_PullDownDPriority)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetDPriorityDlna(m_PullDownDPriority.GetString());
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToDPriorityString();
                 }
-                this.m_PullDownDPriority.Destroy();	// oIu WFNgj
-                this.m_PullDownDPriority = null;		// Nulll
+                this.m_PullDownDPriority.Destroy();
+                this.m_PullDownDPriority = null;
 
                 return;
             }
 
 
-            // dnu SW Levelݒiϗʁ@HDMIj
             if (null != m_PullDownSWLevel)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetSWLevelDlna(m_PullDownSWLevel.GetString());
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToSWLevelString();
                 }
-                this.m_PullDownSWLevel.Destroy();				// oIu WFNgj
-                this.m_PullDownSWLevel = null;					// Nulll
+                this.m_PullDownSWLevel.Destroy();
+                this.m_PullDownSWLevel = null;
 
                 return;
             }
 
-            // dnv SW LPFݒiϗʁ@HDMIj
             if (null != m_PullDownSWLPF)
             {
-                // Xg\(CqbgwҏWʒ֒)
                 if (bUpdateValue)
                 {
                     this.m_strSourceListData[iInpType, m_TablePosition.Colum].SetOnOffDlna(m_PullDownSWLPF.GetString());
                     this.m_Item[m_TablePosition.Row].SubItems[m_TablePosition.Colum].Text = m_strSourceListData[iInpType, m_TablePosition.Colum].ToOnOffString();
                 }
-                this.m_PullDownSWLPF.Destroy();				// oIu WFNgj
-                this.m_PullDownSWLPF = null;					// Nulll
+                this.m_PullDownSWLPF.Destroy();
+                this.m_PullDownSWLPF = null;
             }
         }
 
 
-        /// <summary>
-        /// ͌ꗗƾق̕`
-        /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">DrawListViewSubItemEventArgs</param>
         public void DrawIcon(object sender, DrawListViewSubItemEventArgs e)
         {
             // Only changes are set: Mono's list view redraws on every set, even of the same value.
             // An empty colour reads back as the list's own, so that is what is compared.
-            // FAeĂ
             const int red = 217;
             const int green = 231;
             const int blue = 247;
@@ -3210,7 +2816,7 @@ namespace Belbenor
                 {
                     space = 1;
                 }
-                iconPos.X = bounds.Location.X + space;	// ItemTcY
+                iconPos.X = bounds.Location.X + space;
 
                 iconPos.Y = bounds.Location.Y;
                 bounds.Location = iconPos;
@@ -3219,7 +2825,6 @@ namespace Belbenor
                 bounds.Height = (bounds.Height * 95) / 100;
                 bounds.Width = bounds.Height * 80 / 48;
 
-                // A@Ci[WT[htHg`FbN͌ClsĕKv
                 if ((e.ItemState & ListViewItemStates.Selected) != 0)
                 {
                     e.Graphics.FillRectangle(System.Drawing.SystemBrushes.Highlight, e.Bounds);
@@ -3250,30 +2855,18 @@ namespace Belbenor
         }
 
 
-        /// <summary>
-        /// Audio Assign Dual Modeāݒƃݒl(0:L+R, 1:L, 2:R)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void AudioDualMode(object sender, EventArgs e)
         {
             this.m_iDualMode.SetADualModeDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// Night Mode̐ݒƃݒl(0:OFF 1:ON)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void NightMode(object sender, EventArgs e)
         {
             this.m_iNightMode.SetOnOffDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// Digeto Filter ݒƃݒl(0:Auto 1:OFF)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void DigitelFilter(object sender, EventArgs e)
         {
@@ -3281,10 +2874,6 @@ namespace Belbenor
         }
 
 
-        /// <summary>
-        /// Video Resolution̐ݒƃݒl(0:AUTO 1:DIRECT 2:480i/576i 3:480p/576p 4:720p 5:1080i 6:1080p)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void Resolution(object sender, EventArgs e)
         {
@@ -3297,18 +2886,13 @@ namespace Belbenor
         }
 
         /// <summary>
-        /// Controle for HDMI Audio Outޯ̧݉\铮`FbNT]
         /// 
         /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void ControlHDMI(object sender, EventArgs e)
         {
             string sel = ((System.Windows.Forms.ComboBox)sender).Text;
 
-            // XPBHCONTROL for HDMIwOI</BO
-            // HDMI1`6̗񂪗L̏ꍇ́A
-            // Video assign̎COMPONENT̂Ƃ,ON\ɂȂȂ
             string strAssignData = "";
             // The loop runs over the HDMI input types, using their type values as indexes into the
             // stored data. ON is refused while any HDMI input is assigned a Component source, and
@@ -3340,78 +2924,46 @@ namespace Belbenor
             this.m_comboBoxInpPassThrough.Enabled = ((sel == "ON") ? true : false);
         }
 
-        /// <summary>
-        /// HDMI Audio Out̐ݒƃݒl(0:AMP 1:TV+AMP)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void AudioOut(object sender, EventArgs e)
         {
             this.m_iAudioOut.SetAudioOutDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// HATS̐ݒƃݒl(0:OFF 1:ON)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void HATS(object sender, EventArgs e)
         {
             this.m_iHATS.SetOnOffDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// Video DirecŤ̐ݒƃݒl(0:OFF 1:ON)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void VideoDirect(object sender, EventArgs e)
         {
             this.m_iVideoDirect.SetOnOffDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// Ch̖̎擾
-        /// </summary>
-        /// <param name="iCount">wXgCfbNwÂ</param>
-        /// <returns>Ch̖</returns>
         public string GetIndivdualName(int iCount)
         {
             // iCount is an input type index, not a list row.
             return this.m_strSourceListData[iCount, (int)Param.Name].GetstrData();
         }
 
-        /// <summary>
-        /// TEh Ztiݒƃݒl(0:Auto 1:Manual)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void SoundFieldChanged(object sender, EventArgs e)
         {
             this.m_Sound_Field.SetSoundFieldDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// Path Throughݒƃݒl(0:OFF 1:Auto 2:ON)\
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void PathThroughChanged(object sender, EventArgs e)
         {
             this.m_Pass_Through.SetPassThroughDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
 
-        /// <summary>
-        /// 24p Sincݒ(6.12.16 MODIFY_Model24P)
-        /// </summary>
-        /// <param name="sender">v{bNX</param>
         /// <param name="e">EventArgs</param>
         public void Sync24Changed(object sender, EventArgs e)
         {
             this.m_24p_Sync.SetOnOffDlna(((System.Windows.Forms.ComboBox)sender).Text);
         }
     }
-
-    #endregion
-
 }

@@ -8,7 +8,7 @@ namespace Belbenor
 {
     class Speaker
     {
-        #region ì["^"]
+        #region Data types
 
         /// <summary>
         /// Holds one device setting as a raw integer code, plus the last displayed distance (as
@@ -497,7 +497,7 @@ namespace Belbenor
 
         #endregion
 
-        #region ïÏ
+        #region Fields
 
         bool m_bUpdateParam = false;
 
