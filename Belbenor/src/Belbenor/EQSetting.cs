@@ -103,21 +103,21 @@ namespace Belbenor
 				// A slider value of ±10 reaches the top or bottom edge of the picture box. For
 				// example, with a height of 60 the baseline sits at y=30, each step is 3 px, and a
 				// value of 5 puts the line at y=15.
-				float oneVoloumeHeight = m_OfserPoint.Y / 10f;
+				float oneVolumeHeight = m_OfserPoint.Y / 10f;
 
 				m_RefPointStart = new Point(m_OfserPoint.X, m_OfserPoint.Y);
 				m_RefPointEnd = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y);
 
-				m_Point0 = new Point(m_OfserPoint.X, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value));
-				m_Point1 = new Point(m_OfserPoint.X + m_iBasStartPoint, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value));
-				m_Point2 = new Point(m_OfserPoint.X + m_iBasStartPoint + 20, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value));
+				m_Point0 = new Point(m_OfserPoint.X, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
+				m_Point1 = new Point(m_OfserPoint.X + m_iBasStartPoint, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
+				m_Point2 = new Point(m_OfserPoint.X + m_iBasStartPoint + 20, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
 				m_Point3 = new Point(m_OfserPoint.X + m_iBasStartPoint + 20, m_OfserPoint.Y);
 				m_Point4 = new Point(m_OfserPoint.X + m_iBasStartPoint + 40, m_OfserPoint.Y);
 				m_Point5 = new Point(m_OfserPoint.X + m_iTlbStartPoint, m_OfserPoint.Y);
 
 				//펜 객체를 만든다.
 				Pen redPen = new System.Drawing.Pen(Color.Blue, 2);
-				Pen greayPen = new System.Drawing.Pen(Color.Gray, 1);
+				Pen greyPen = new System.Drawing.Pen(Color.Gray, 1);
 
 				//선을 그린다.
 				graph.DrawLine(redPen, m_Point0, m_Point1);
@@ -127,12 +127,12 @@ namespace Belbenor
 				graph.DrawLine(redPen, m_Point4, m_Point5);
 
 				m_Point6 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y);
-				m_Point7 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
-				m_Point8 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 40, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
-				m_Point9 = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value));
+				m_Point7 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
+				m_Point8 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 40, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
+				m_Point9 = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
 			
-				graph.DrawLine(greayPen, m_RefPointStart, m_Point4);
-				graph.DrawLine(greayPen, m_Point5, m_RefPointEnd);
+				graph.DrawLine(greyPen, m_RefPointStart, m_Point4);
+				graph.DrawLine(greyPen, m_Point5, m_RefPointEnd);
 
  				graph.DrawBezier(redPen, m_Point5, m_Point6, m_Point7, m_Point8);
 
@@ -140,7 +140,7 @@ namespace Belbenor
 
 				//펜 제거
 				redPen.Dispose();
-				greayPen.Dispose();
+				greyPen.Dispose();
 				graph.Dispose();
 			}
 
@@ -158,16 +158,16 @@ namespace Belbenor
 				//Bitmap를 만든다.
 				if (m_pictureBox.Image != null) m_pictureBox.Image.Dispose();
 				m_pictureBox.Image = new Bitmap(m_pictureBox.Width,  m_pictureBox.Height);
-				float oneVoloumeHeight = (m_pictureBox.Height / 2) / 10f;
+				float oneVolumeHeight = (m_pictureBox.Height / 2) / 10f;
 				Graphics graph = Graphics.FromImage(m_pictureBox.Image);
 
-				m_Point0.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value);
-				m_Point1.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value);
-				m_Point2.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarBass.Value);
+				m_Point0.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
+				m_Point1.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
+				m_Point2.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
 
-				m_Point7.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value);
-				m_Point8.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value);
-				m_Point9.Y = m_OfserPoint.Y - (int)(oneVoloumeHeight * m_trackBarTreble.Value);
+				m_Point7.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
+				m_Point8.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
+				m_Point9.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
 
 				// The Bezier starts 1 px to the left of the point where the straight line ends, so
 				// the two pieces overlap and leave no gap between them.

@@ -499,7 +499,7 @@ namespace Belbenor
         /// <summary>
         /// インプット数
         /// </summary>
-        private const int m_iInpputCount = 17;
+        private const int m_iInputCount = 17;
 
         /// <summary>
         /// コモン数
@@ -530,7 +530,7 @@ namespace Belbenor
         /// Each of the 20 macro inputs has 20 steps, and each step has three values: component,
         /// code and duration step.
         /// </summary>
-        private IRSetData[,,] m_stctMacroListData = new IRSetData[(int)InpComponent.MAX, m_iInpputCount + m_iCommonCount, (int)ParamMacro.Duration + 1];
+        private IRSetData[,,] m_stctMacroListData = new IRSetData[(int)InpComponent.MAX, m_iInputCount + m_iCommonCount, (int)ParamMacro.Duration + 1];
         private IRSetData[] m_dataMacroIRStep = new IRSetData[(int)InpComponent.MAX];           // マクロのインターバル
 
         /// <summary>
@@ -675,11 +675,11 @@ namespace Belbenor
             // The number of input rows depends on the model: 17 with a Tuner input, 16 without.
             if (ModelInfo.IsInputTunerEnabled())
             {
-                iInput = new int[(int)m_iInpputCount];
+                iInput = new int[(int)m_iInputCount];
             }
             else
             {
-                iInput = new int[(int)m_iInpputCount - 1];
+                iInput = new int[(int)m_iInputCount - 1];
             }
 
             int iCount = 0;
@@ -2383,12 +2383,12 @@ namespace Belbenor
 
                     this.m_LVSBITM.Text = this.m_PullDownMacroComponent.GetString();
 
-                    int iPshion;
-                    iPshion = m_stctMacroListData[m_iInputNumber, m_TablePosition.Row, m_TablePosition.Colum].GetData();
+                    int iComponent;
+                    iComponent = m_stctMacroListData[m_iInputNumber, m_TablePosition.Row, m_TablePosition.Colum].GetData();
                     // After a component change, the code resets to the first key (1), or to 0 when
                     // the component is None (255). The duration resets to step 0, which is 150 ms.
                     m_stctMacroListData[m_iInputNumber, m_TablePosition.Row,
-                    (int)ParamMacro.Code].SetData(iPshion == 255 ? 0 : 1);
+                    (int)ParamMacro.Code].SetData(iComponent == 255 ? 0 : 1);
                     m_stctMacroListData[m_iInputNumber, m_TablePosition.Row,
                     (int)ParamMacro.Duration].SetData(0);
 
@@ -2396,10 +2396,10 @@ namespace Belbenor
                     (int)ParamMacro.Code].GetData();
                     string strData = "None";
 
-                    if (iCodeVal != 0 && iPshion != (int)0xFF)
+                    if (iCodeVal != 0 && iComponent != (int)0xFF)
                     {
                         string[] strKeyType;
-                        this.m_IRCodeMgr.GetKeyStrings(GetFixCategory(iPshion), out strKeyType);
+                        this.m_IRCodeMgr.GetKeyStrings(GetFixCategory(iComponent), out strKeyType);
                         strData = strKeyType[iCodeVal - 1];
                     }
 

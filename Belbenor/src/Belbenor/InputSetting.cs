@@ -73,7 +73,7 @@ namespace Belbenor
         InpSetData m_24p_Sync = new InpSetData();
         InpSetData m_Pass_Through = new InpSetData();
 
-        System.Collections.ArrayList m_arryaInputItem = new System.Collections.ArrayList();
+        System.Collections.ArrayList m_arrayInputItem = new System.Collections.ArrayList();
         private Font IndivFont = new Font("Arial", 9);
 
         private enum InpType
@@ -1205,7 +1205,7 @@ namespace Belbenor
 
         public void SetInputSettingListViewItem(int iDestination)
         {
-            // m_arryaInputItem is appended to on each call and never cleared, so this method is
+            // m_arrayInputItem is appended to on each call and never cleared, so this method is
             // meant to run once per instance.
             this.m_iDestination = iDestination;
             this.m_Item = new ListViewItem[m_SourceListCount];
@@ -1231,42 +1231,42 @@ namespace Belbenor
             }
             m_listViewInpSouceList.Font = new Font("Arial", 9);
             
-            m_arryaInputItem.Add((int)InpType.Video1);
-            m_arryaInputItem.Add((int)InpType.Video2);
-            m_arryaInputItem.Add((int)InpType.BD);
-            m_arryaInputItem.Add((int)InpType.DVD);
-            m_arryaInputItem.Add((int)InpType.SAT);
-            m_arryaInputItem.Add((int)InpType.TV);
-            m_arryaInputItem.Add((int)InpType.Tape);
-            m_arryaInputItem.Add((int)InpType.MD);
-            m_arryaInputItem.Add((int)InpType.SACD_CD);
+            m_arrayInputItem.Add((int)InpType.Video1);
+            m_arrayInputItem.Add((int)InpType.Video2);
+            m_arrayInputItem.Add((int)InpType.BD);
+            m_arrayInputItem.Add((int)InpType.DVD);
+            m_arrayInputItem.Add((int)InpType.SAT);
+            m_arrayInputItem.Add((int)InpType.TV);
+            m_arrayInputItem.Add((int)InpType.Tape);
+            m_arrayInputItem.Add((int)InpType.MD);
+            m_arrayInputItem.Add((int)InpType.SACD_CD);
 
             // Tuner is placed after SA-CD/CD in display order even though its enum value is the
             // last one. Rows are therefore not sorted by input type.
-            if (ModelInfo.IsInputTunerEnabled()) m_arryaInputItem.Add((int)InpType.Tuner);
-            m_arryaInputItem.Add((int)InpType.Phono);
-            m_arryaInputItem.Add((int)InpType.MultiIn);
-            m_arryaInputItem.Add((int)InpType.DMPORT1);
+            if (ModelInfo.IsInputTunerEnabled()) m_arrayInputItem.Add((int)InpType.Tuner);
+            m_arrayInputItem.Add((int)InpType.Phono);
+            m_arrayInputItem.Add((int)InpType.MultiIn);
+            m_arrayInputItem.Add((int)InpType.DMPORT1);
 
-            if (ModelInfo.IsDMPORT2Enabled()) m_arryaInputItem.Add((int)InpType.DMPORT2);
-            m_arryaInputItem.Add((int)InpType.HDMI1);
-            m_arryaInputItem.Add((int)InpType.HDMI2);
-            m_arryaInputItem.Add((int)InpType.HDMI3);
-            m_arryaInputItem.Add((int)InpType.HDMI4);
-            m_arryaInputItem.Add((int)InpType.HDMI5);
-            m_arryaInputItem.Add((int)InpType.HDMI6);
-            m_arryaInputItem.Add((int)InpType.Server);
+            if (ModelInfo.IsDMPORT2Enabled()) m_arrayInputItem.Add((int)InpType.DMPORT2);
+            m_arrayInputItem.Add((int)InpType.HDMI1);
+            m_arrayInputItem.Add((int)InpType.HDMI2);
+            m_arrayInputItem.Add((int)InpType.HDMI3);
+            m_arrayInputItem.Add((int)InpType.HDMI4);
+            m_arrayInputItem.Add((int)InpType.HDMI5);
+            m_arrayInputItem.Add((int)InpType.HDMI6);
+            m_arrayInputItem.Add((int)InpType.Server);
 
-            if (ModelInfo.IsRhapsodyEnabled()) m_arryaInputItem.Add((int)InpType.Rhapsody);
+            if (ModelInfo.IsRhapsodyEnabled()) m_arrayInputItem.Add((int)InpType.Rhapsody);
             // The list holds only the inputs this model supports, so its count can be less than
-            // m_SourceListCount. Row n of the list view maps to m_arryaInputItem[n].
-            this.m_Item = new ListViewItem[m_arryaInputItem.Count];
+            // m_SourceListCount. Row n of the list view maps to m_arrayInputItem[n].
+            this.m_Item = new ListViewItem[m_arrayInputItem.Count];
 
             const string sspace = "        ";
             // Every row gets the same fixed number of sub-items, in the order of the Param enum.
             // Code elsewhere indexes SubItems by (int)Param, so this order has to match the column
             // order added above.
-            for (int icount = 0; icount < m_arryaInputItem.Count; icount++)
+            for (int icount = 0; icount < m_arrayInputItem.Count; icount++)
             {
                 m_Item[icount] = new ListViewItem("", 0);
                 m_Item[icount].SubItems.Add(sspace);
@@ -1475,13 +1475,13 @@ namespace Belbenor
         {
             // Converts a list row into an input type, for example row 9 into Tuner when the tuner
             // is enabled. An index beyond the list throws.
-            return int.Parse(m_arryaInputItem[iIndex].ToString());
+            return int.Parse(m_arrayInputItem[iIndex].ToString());
         }
 
         public int RowOfIFData(int iIFData)
         {
             // Returns -1 for an input type the model does not list.
-            return m_arryaInputItem.IndexOf(iIFData);
+            return m_arrayInputItem.IndexOf(iIFData);
         }
 
         public void ParamIndivUpdated(bool bflag)
@@ -2398,44 +2398,44 @@ namespace Belbenor
         {
             if (null == m_PullDownSoundField)
             {
-                System.Collections.ArrayList arryaItem;
+                System.Collections.ArrayList arrayItem;
 
-                arryaItem = new System.Collections.ArrayList();
+                arrayItem = new System.Collections.ArrayList();
 
-                arryaItem.Add("2ch Stereo");
-                arryaItem.Add("A.F.D. Auto");
-                arryaItem.Add("Enhanced Surround");
-                arryaItem.Add("Multi Stereo");
+                arrayItem.Add("2ch Stereo");
+                arrayItem.Add("A.F.D. Auto");
+                arrayItem.Add("Enhanced Surround");
+                arrayItem.Add("Multi Stereo");
 
                 // HD-D.C.S. models replace the four cinema modes, and Hall models replace the two
                 // concert hall modes. Any mode not offered can still be stored, because the text
                 // is mapped by name.
                 if (ModelInfo.IsSoundFieldHDDCSEnabled())
                 {
-                    arryaItem.Add("HD-D.C.S.");
+                    arrayItem.Add("HD-D.C.S.");
                 }
                 else
                 {
-                    arryaItem.Add("Cinema Studio EX A");
-                    arryaItem.Add("Cinema Studio EX B");
-                    arryaItem.Add("Cinema Studio EX C");
-                    arryaItem.Add("V.Multi Dimension");
+                    arrayItem.Add("Cinema Studio EX A");
+                    arrayItem.Add("Cinema Studio EX B");
+                    arrayItem.Add("Cinema Studio EX C");
+                    arrayItem.Add("V.Multi Dimension");
                 }
                 
                 if (ModelInfo.IsSoundFieldHallEnabled())
                 {
-                    arryaItem.Add("Hall");
+                    arrayItem.Add("Hall");
                 }
                 else
                 {                    
-                    arryaItem.Add("D.Concert Hall A");
-                    arryaItem.Add("D.Concert Hall B");
+                    arrayItem.Add("D.Concert Hall A");
+                    arrayItem.Add("D.Concert Hall B");
                 }
-                arryaItem.Add("Jazz Club");
-                arryaItem.Add("Live Concert");
-                arryaItem.Add("Stadium");
-                arryaItem.Add("Sports");
-                arryaItem.Add("Portable Audio");
+                arrayItem.Add("Jazz Club");
+                arrayItem.Add("Live Concert");
+                arrayItem.Add("Stadium");
+                arrayItem.Add("Sports");
+                arrayItem.Add("Portable Audio");
 
                 switch (IFDataOfRow(m_TablePosition.Row))
                 {
@@ -2449,13 +2449,13 @@ namespace Belbenor
                     default:
                         // "2ch Analog Direct" is offered only for non-HDMI inputs, as the second
                         // item in the list.
-                        arryaItem.Insert(1, "2ch Analog Direct");
+                        arrayItem.Insert(1, "2ch Analog Direct");
                         break;
                 }
 
 
-                string[] item = new string[arryaItem.Count];
-                arryaItem.CopyTo(item);
+                string[] item = new string[arrayItem.Count];
+                arrayItem.CopyTo(item);
 
                 this.m_PullDownSoundField = new PullDownEdit(m_listViewInpSouceList, m_LVSBITM, item);
                 this.m_PullDownSoundField.Choiced += new System.EventHandler(this.m_PullDown_Choiced);

@@ -577,7 +577,7 @@ namespace Belbenor
         /// スピーカー設定リネーム有効判定
         /// /// </summary>
         /// <returns></returns>
-        public static bool IsSetatingPositionRenameEnabled()
+        public static bool IsSeatingPositionRenameEnabled()
         {
             // Depends only on the version, never on the code or destination. Any value other than
             // IPSTR2 returns false.

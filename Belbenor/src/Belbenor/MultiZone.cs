@@ -58,7 +58,7 @@ namespace Belbenor
 
         ListView m_listView12VTrigger;
         ListViewItem[] m_Item;
-        ArrayList m_arryaInputItem = new ArrayList();
+        ArrayList m_arrayInputItem = new ArrayList();
 
         bool m_bMainZoneSetFlag = false;
         bool m_bUpdateParam;
@@ -256,35 +256,35 @@ namespace Belbenor
             m_iDestination = iDestination;
 
             //入力リスト表示
-            m_arryaInputItem.Add(((int)enumInputName.Video1));
-            m_arryaInputItem.Add(((int)enumInputName.Video2));
-            m_arryaInputItem.Add(((int)enumInputName.BD));
-            m_arryaInputItem.Add(((int)enumInputName.DVD));
-            m_arryaInputItem.Add(((int)enumInputName.SAT));
-            m_arryaInputItem.Add(((int)enumInputName.TV));
-            m_arryaInputItem.Add(((int)enumInputName.Tape));
-            m_arryaInputItem.Add(((int)enumInputName.MD));
-            m_arryaInputItem.Add(((int)enumInputName.SACDCD));
+            m_arrayInputItem.Add(((int)enumInputName.Video1));
+            m_arrayInputItem.Add(((int)enumInputName.Video2));
+            m_arrayInputItem.Add(((int)enumInputName.BD));
+            m_arrayInputItem.Add(((int)enumInputName.DVD));
+            m_arrayInputItem.Add(((int)enumInputName.SAT));
+            m_arrayInputItem.Add(((int)enumInputName.TV));
+            m_arrayInputItem.Add(((int)enumInputName.Tape));
+            m_arrayInputItem.Add(((int)enumInputName.MD));
+            m_arrayInputItem.Add(((int)enumInputName.SACDCD));
             if (ModelInfo.IsInputTunerEnabled())
             {
-                m_arryaInputItem.Add(((int)enumInputName.Tuner));
+                m_arrayInputItem.Add(((int)enumInputName.Tuner));
             }
             else
             {
-                m_arryaInputItem.Add(((int)enumInputName.FM));
-                m_arryaInputItem.Add(((int)enumInputName.AM));
+                m_arrayInputItem.Add(((int)enumInputName.FM));
+                m_arrayInputItem.Add(((int)enumInputName.AM));
             }
             if (ModelInfo.IsXMSiriusEnabled())
             {
-                m_arryaInputItem.Add(((int)enumInputName.XM));
-                m_arryaInputItem.Add(((int)enumInputName.SIRIUS));
+                m_arrayInputItem.Add(((int)enumInputName.XM));
+                m_arrayInputItem.Add(((int)enumInputName.SIRIUS));
             }
-            m_arryaInputItem.Add(((int)enumInputName.Phono));
-            m_arryaInputItem.Add(((int)enumInputName.MultiIn));
-            m_arryaInputItem.Add(((int)enumInputName.DMPORT1));
+            m_arrayInputItem.Add(((int)enumInputName.Phono));
+            m_arrayInputItem.Add(((int)enumInputName.MultiIn));
+            m_arrayInputItem.Add(((int)enumInputName.DMPORT1));
             if (ModelInfo.IsDMPORT2Enabled())
             {
-                m_arryaInputItem.Add(((int)enumInputName.DMPORT2));
+                m_arrayInputItem.Add(((int)enumInputName.DMPORT2));
             }
             else
             {
@@ -292,36 +292,36 @@ namespace Belbenor
                 m_strInputDevice[(int)enumInputName.DMPORT1] = "DMPORT";
                 m_iAllChackData -= 0x00010000;
             }
-            m_arryaInputItem.Add(((int)enumInputName.Server));
+            m_arrayInputItem.Add(((int)enumInputName.Server));
             if (ModelInfo.IsRhapsodyEnabled())
             {
-                m_arryaInputItem.Add(((int)enumInputName.Rhapsody));
+                m_arrayInputItem.Add(((int)enumInputName.Rhapsody));
             }
-            m_arryaInputItem.Add(((int)enumInputName.SHOUTcast));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI1));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI2));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI3));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI4));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI5));
-            m_arryaInputItem.Add(((int)enumInputName.HDMI6));
+            m_arrayInputItem.Add(((int)enumInputName.SHOUTcast));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI1));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI2));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI3));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI4));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI5));
+            m_arrayInputItem.Add(((int)enumInputName.HDMI6));
 
-            // Row 0 is All. Row i + 1 shows input m_arryaInputItem[i], and that value is also its
+            // Row 0 is All. Row i + 1 shows input m_arrayInputItem[i], and that value is also its
             // bit, since display order differs from bit order.
-            m_Item = new ListViewItem[m_arryaInputItem.Count + 1];
+            m_Item = new ListViewItem[m_arrayInputItem.Count + 1];
             m_Item[0] = new ListViewItem(new string[] { "All" }, -1, Color.Empty, Color.LightGray, null);
 
             m_listView12VTrigger.Items.Add(m_Item[0]);
 
-            for (int i = 0; i < m_arryaInputItem.Count; i++)
+            for (int i = 0; i < m_arrayInputItem.Count; i++)
             {
                 if (i % 2 == 0)
                 {
                     // Rows at even i are shaded to stripe the list.
-                    m_Item[i + 1] = new ListViewItem(new string[] { m_strInputDevice[int.Parse(m_arryaInputItem[i].ToString())] }, -1, Color.Empty, Color.FromArgb(217, 231, 247), null);
+                    m_Item[i + 1] = new ListViewItem(new string[] { m_strInputDevice[int.Parse(m_arrayInputItem[i].ToString())] }, -1, Color.Empty, Color.FromArgb(217, 231, 247), null);
                 }
                 else
                 {
-                    m_Item[i + 1] = new ListViewItem(new string[] { m_strInputDevice[int.Parse(m_arryaInputItem[i].ToString())] });
+                    m_Item[i + 1] = new ListViewItem(new string[] { m_strInputDevice[int.Parse(m_arrayInputItem[i].ToString())] });
                 }
                 m_listView12VTrigger.Items.Add(m_Item[i + 1]);
             }
@@ -475,9 +475,9 @@ namespace Belbenor
             // All unchecked.
             m_listView12VTrigger.Items[0].Checked = (iData == m_iAllChackData) ? true : false;
 
-            for (int i = 0; i < m_arryaInputItem.Count; i++)
+            for (int i = 0; i < m_arrayInputItem.Count; i++)
             {
-                m_listView12VTrigger.Items[i + 1].Checked = bCheck[int.Parse(m_arryaInputItem[i].ToString())];
+                m_listView12VTrigger.Items[i + 1].Checked = bCheck[int.Parse(m_arrayInputItem[i].ToString())];
             }
             m_bMainZoneSetFlag = true;
         }
@@ -506,7 +506,7 @@ namespace Belbenor
                 }
                 else if (e.Index < 27)
                 {
-                    iData |= (1 << int.Parse(m_arryaInputItem[e.Index - 1].ToString()));
+                    iData |= (1 << int.Parse(m_arrayInputItem[e.Index - 1].ToString()));
                     m_InputTrigger.SetData(iData);
                 }
                 // Setting Checked raises ItemCheck again. The flag cleared inside
@@ -524,7 +524,7 @@ namespace Belbenor
                 }
                 else if (e.Index < 27)
                 {
-                    iData &= (~(1 << int.Parse(m_arryaInputItem[e.Index - 1].ToString())));
+                    iData &= (~(1 << int.Parse(m_arrayInputItem[e.Index - 1].ToString())));
                     m_InputTrigger.SetData(iData);
                 }
                 Check12VTriggerListView();

@@ -713,30 +713,30 @@ namespace Belbenor
 		public void AppearEditWindow(object sender, LabelEditEventArgs e)
 		{
 			// 今のマウスの座標のサブアイテムを参照。
-			ListViewItem dummyLVITM = m_listViewNetClientConnect.GetItemAt(m_MousePos.X, m_MousePos.Y);
-			if (dummyLVITM == null) return;
-			ListViewItem.ListViewSubItem dummyLVSBITM = dummyLVITM.GetSubItemAt(m_MousePos.X, m_MousePos.Y);
-			if (dummyLVSBITM == null) return;
+			ListViewItem clickItem = m_listViewNetClientConnect.GetItemAt(m_MousePos.X, m_MousePos.Y);
+			if (clickItem == null) return;
+			ListViewItem.ListViewSubItem clickSubItem = clickItem.GetSubItemAt(m_MousePos.X, m_MousePos.Y);
+			if (clickSubItem == null) return;
 			for (int i = 0; i < m_Item.Length; i++)
 			{
 				// Clicks on the name, IP or MAC column of any row only close any open editor and
 				// commit its value. Only the connection column (index 3) can be edited.
-				if (dummyLVSBITM.Equals(dummyLVITM.SubItems[0]) ||
-					dummyLVSBITM.Equals(dummyLVITM.SubItems[1]) ||
-					dummyLVSBITM.Equals(dummyLVITM.SubItems[2]))
+				if (clickSubItem.Equals(clickItem.SubItems[0]) ||
+					clickSubItem.Equals(clickItem.SubItems[1]) ||
+					clickSubItem.Equals(clickItem.SubItems[2]))
 				{
 					DestroyAllEditWindow(true);
 					return;
 				}
 				else
 				{
-					m_LVITM = dummyLVITM;
-					m_LVSBITM = dummyLVSBITM;
+					m_LVITM = clickItem;
+					m_LVSBITM = clickSubItem;
 
 					DestroyAllEditWindow(true);
 					ParamUpdated(true);
 
-					if (dummyLVSBITM.Equals(m_listViewNetClientConnect.Items[i].SubItems[3]))
+					if (clickSubItem.Equals(m_listViewNetClientConnect.Items[i].SubItems[3]))
 					{
 						// The pull-down opens only for rows that have a client name, so empty
 						// slots cannot be given a connection value.
@@ -843,17 +843,17 @@ namespace Belbenor
 			// The mode is decided by the combo text "Auto" below, while the stored value is the
 			// index. Both must stay in step with the combo items.
 			m_iIPSetup = ((ComboBox)sender).SelectedIndex;
-			Color dummyColor;
-			bool dummyEnabled;
+			Color addressColor;
+			bool addressEnabled;
 			if (((ComboBox)sender).Text == "Auto")
 			{
-				dummyColor = Color.Empty;
-				dummyEnabled = false;
+				addressColor = Color.Empty;
+				addressEnabled = false;
 			}
 			else
 			{
-				dummyColor = Color.White;
-				dummyEnabled = true;
+				addressColor = Color.White;
+				addressEnabled = true;
 				// A switch to manual that the user makes resets all five addresses to their
 				// minimums and shows them. A switch caused by loading data keeps the received
 				// values.
@@ -865,37 +865,37 @@ namespace Belbenor
 				}
 			}
 
-			m_textBoxNetIPAddMain.BackColor = dummyColor;
-			m_textBoxNetSubnetMaskMain.BackColor = dummyColor;
-			m_textBoxNetGateWayMain.BackColor = dummyColor;
-			m_textBoxNetDNSMain.BackColor = dummyColor;
-			m_textBoxNetSecDNSMain.BackColor = dummyColor;
-			m_textBoxNetIPAddMain.Enabled = dummyEnabled;
-			m_textBoxNetSubnetMaskMain.Enabled = dummyEnabled;
-			m_textBoxNetGateWayMain.Enabled = dummyEnabled;
-			m_textBoxNetDNSMain.Enabled = dummyEnabled;
-			m_textBoxNetSecDNSMain.Enabled = dummyEnabled;
+			m_textBoxNetIPAddMain.BackColor = addressColor;
+			m_textBoxNetSubnetMaskMain.BackColor = addressColor;
+			m_textBoxNetGateWayMain.BackColor = addressColor;
+			m_textBoxNetDNSMain.BackColor = addressColor;
+			m_textBoxNetSecDNSMain.BackColor = addressColor;
+			m_textBoxNetIPAddMain.Enabled = addressEnabled;
+			m_textBoxNetSubnetMaskMain.Enabled = addressEnabled;
+			m_textBoxNetGateWayMain.Enabled = addressEnabled;
+			m_textBoxNetDNSMain.Enabled = addressEnabled;
+			m_textBoxNetSecDNSMain.Enabled = addressEnabled;
 
 			for (int i = 0; i < 4; i++)
 			{
-				m_textBoxNetIPAd[i].Enabled = dummyEnabled;
-				m_textBoxNetSubnet[i].Enabled = dummyEnabled;
-				m_textBoxNetGateway[i].Enabled = dummyEnabled;
-				m_textBoxNetDNS[i].Enabled = dummyEnabled;
-				m_textBoxNetSecDNS[i].Enabled = dummyEnabled;
-				m_textBoxNetIPAd[i].BackColor = dummyColor;
-				m_textBoxNetSubnet[i].BackColor = dummyColor;
-				m_textBoxNetGateway[i].BackColor = dummyColor;
-				m_textBoxNetDNS[i].BackColor = dummyColor;
-				m_textBoxNetSecDNS[i].BackColor = dummyColor;
+				m_textBoxNetIPAd[i].Enabled = addressEnabled;
+				m_textBoxNetSubnet[i].Enabled = addressEnabled;
+				m_textBoxNetGateway[i].Enabled = addressEnabled;
+				m_textBoxNetDNS[i].Enabled = addressEnabled;
+				m_textBoxNetSecDNS[i].Enabled = addressEnabled;
+				m_textBoxNetIPAd[i].BackColor = addressColor;
+				m_textBoxNetSubnet[i].BackColor = addressColor;
+				m_textBoxNetGateway[i].BackColor = addressColor;
+				m_textBoxNetDNS[i].BackColor = addressColor;
+				m_textBoxNetSecDNS[i].BackColor = addressColor;
 			}
 			for (int i = 0; i < 3; i++)
 			{
-				labelNetIpDot[i].BackColor = dummyColor;
-				labelNetSubDot[i].BackColor = dummyColor;
-				labelNetGADot[i].BackColor = dummyColor;
-				labelNetPriDot[i].BackColor = dummyColor;
-				labelNetSecDot[i].BackColor = dummyColor;
+				labelNetIpDot[i].BackColor = addressColor;
+				labelNetSubDot[i].BackColor = addressColor;
+				labelNetGADot[i].BackColor = addressColor;
+				labelNetPriDot[i].BackColor = addressColor;
+				labelNetSecDot[i].BackColor = addressColor;
 			}
 
 			ParamUpdated(true);
@@ -933,17 +933,17 @@ namespace Belbenor
 		{
 			// Only changes are set: Mono's list view redraws on every set, even of the same value.
 			// An empty colour reads back as the list's own, so that is what is compared.
-			Color dummyColor;
+			Color connectColor;
 			if (m_ConnectionPermit && m_Item.Length <= m_iMaxClientSize)
 			{
-				dummyColor = Color.Empty;
+				connectColor = Color.Empty;
 			}
 			else
 			{
-				dummyColor = Color.Gray;
+				connectColor = Color.Gray;
 			}
-			Color shownColor = dummyColor.IsEmpty ? ((ListView)sender).ForeColor : dummyColor;
-			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != shownColor) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = dummyColor;
+			Color shownColor = connectColor.IsEmpty ? ((ListView)sender).ForeColor : connectColor;
+			if (((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor != shownColor) ((ListView)sender).Items[e.ItemIndex].SubItems[3].ForeColor = connectColor;
 
 			if (e.ItemIndex % 2 == 0)
 			{

@@ -35,7 +35,7 @@ namespace Belbenor
             m_DataIF.IPSTRDiscovered += new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
         }
 
-        private void CloseDlalog()
+        private void CloseDialog()
         {
             m_DataIF.IPSTRDiscovered -= new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
             Close();
@@ -47,7 +47,7 @@ namespace Belbenor
             // has returned.
             m_bIPSTRFound = true;
 
-            this.CloseDlalog();
+            this.CloseDialog();
         }
 
         private void RestartProgress_Shown(object sender, EventArgs e)

@@ -139,14 +139,14 @@ namespace Belbenor
                             // as with Exit, nothing is selected.
                             ErrorMsgBox.Show();
                             m_bIPSTRSelected = false;
-                            CloseDlalog();
+                            CloseDialog();
                         }
                     }
                     else
                     {
                         m_bIPSTRSelected = false;
                         // Exit reports no selection to the caller.
-                        CloseDlalog();
+                        CloseDialog();
                     }
                     return;
                 }
@@ -180,7 +180,7 @@ namespace Belbenor
                 }
 
                 m_bIPSTRSelected = true;
-                CloseDlalog();
+                CloseDialog();
                 return;
             }
             // The first listed receiver closes the splash and brings the form back. Resetting to
@@ -226,7 +226,7 @@ namespace Belbenor
             m_DataIF.SearchCompleted += new _IIPSTRSettingsEvents_SearchCompletedEventHandler(SearchCompleted);
         }
 
-        void CloseDlalog()
+        void CloseDialog()
         {
             m_DataIF.IPSTRDiscovered -= new _IIPSTRSettingsEvents_IPSTRDiscoveredEventHandler(IPSTRDiscovered);
             m_DataIF.SearchCompleted -= new _IIPSTRSettingsEvents_SearchCompletedEventHandler(SearchCompleted);
@@ -277,7 +277,7 @@ namespace Belbenor
             }
 
             m_bIPSTRSelected = true;
-            CloseDlalog();
+            CloseDialog();
         }
 
         private void button_Close_Click(object sender, EventArgs e)
@@ -286,7 +286,7 @@ namespace Belbenor
             // Only this path saves the check box. Closing by selecting a receiver leaves the
             // registry unchanged.
             SaveToReg();
-            CloseDlalog();
+            CloseDialog();
         }
 
         private void button_Rescan_Click(object sender, EventArgs e)

@@ -177,7 +177,7 @@ namespace Belbenor
         /// Elements 0, 1 and 2 hold cinema levels A, B and C. Struct array elements start zeroed,
         /// so no element needs its own new.
         /// </summary>
-        iData_Update[] m_CinameEX_Level = new iData_Update[3];
+        iData_Update[] m_CinemaEX_Level = new iData_Update[3];
         iData_Update m_HD_DCS = new iData_Update();
 
         //*** IPSTR Communication -> Class ***
@@ -262,9 +262,9 @@ namespace Belbenor
         public void DisplayData()
         {
             m_comboBoxSurrAFDEnhSurMode.Text = m_Enhanced_Surr_Mode.ToModeString();
-            m_comboBoxSurrChinemaA.Text = m_CinameEX_Level[0].ToLevelString();
-            m_comboBoxSurrChinemaB.Text = m_CinameEX_Level[1].ToLevelString();
-            m_comboBoxSurrChinemaC.Text = m_CinameEX_Level[2].ToLevelString();
+            m_comboBoxSurrChinemaA.Text = m_CinemaEX_Level[0].ToLevelString();
+            m_comboBoxSurrChinemaB.Text = m_CinemaEX_Level[1].ToLevelString();
+            m_comboBoxSurrChinemaC.Text = m_CinemaEX_Level[2].ToLevelString();
             m_comboBoxSurHDDCS.Text = m_HD_DCS.ToLevelString();
             return;
         }
@@ -287,9 +287,9 @@ namespace Belbenor
             // The return values of SetData are ignored here. Change tracking is left to the
             // m_bUpdateParam flag.
             m_Enhanced_Surr_Mode.SetData(m_pSurround.m_nEnhanced_Surround_Mode);
-            m_CinameEX_Level[0].SetData(m_pSurround.m_nCinemaStudioEXA_Level);
-            m_CinameEX_Level[1].SetData(m_pSurround.m_nCinemaStudioEXB_Level);
-            m_CinameEX_Level[2].SetData(m_pSurround.m_nCinemaStudioEXC_Level);
+            m_CinemaEX_Level[0].SetData(m_pSurround.m_nCinemaStudioEXA_Level);
+            m_CinemaEX_Level[1].SetData(m_pSurround.m_nCinemaStudioEXB_Level);
+            m_CinemaEX_Level[2].SetData(m_pSurround.m_nCinemaStudioEXC_Level);
             m_HD_DCS.SetData(m_pSurround.m_nHD_DCS);
 
             return true;
@@ -304,9 +304,9 @@ namespace Belbenor
             try
             {
                 m_pSurround.m_nEnhanced_Surround_Mode = m_Enhanced_Surr_Mode.GetData();
-                m_pSurround.m_nCinemaStudioEXA_Level = m_CinameEX_Level[0].GetData();
-                m_pSurround.m_nCinemaStudioEXB_Level = m_CinameEX_Level[1].GetData();
-                m_pSurround.m_nCinemaStudioEXC_Level = m_CinameEX_Level[2].GetData();
+                m_pSurround.m_nCinemaStudioEXA_Level = m_CinemaEX_Level[0].GetData();
+                m_pSurround.m_nCinemaStudioEXB_Level = m_CinemaEX_Level[1].GetData();
+                m_pSurround.m_nCinemaStudioEXC_Level = m_CinemaEX_Level[2].GetData();
                 m_pSurround.m_nHD_DCS = m_HD_DCS.GetData();
                 m_iStrDataIF.PutSurroundSettings(ref m_pSurround, iToIPSTR);
             }
@@ -331,19 +331,19 @@ namespace Belbenor
         {
             // The sender must be a ComboBox, or the cast throws. Only the cached value changes;
             // nothing is sent to the receiver until SetDataToIF is called.
-            m_CinameEX_Level[0].SetLevelDlna(((ComboBox)(sender)).Text);
+            m_CinemaEX_Level[0].SetLevelDlna(((ComboBox)(sender)).Text);
             return;
         }
 
         public void ChinemaB_Changed(object sender, EventArgs e)
         {
-            m_CinameEX_Level[1].SetLevelDlna(((ComboBox)(sender)).Text);
+            m_CinemaEX_Level[1].SetLevelDlna(((ComboBox)(sender)).Text);
             return;
         }
 
         public void ChinemaC_Changed(object sender, EventArgs e)
         {
-            m_CinameEX_Level[2].SetLevelDlna(((ComboBox)(sender)).Text);
+            m_CinemaEX_Level[2].SetLevelDlna(((ComboBox)(sender)).Text);
             return;
         }
 

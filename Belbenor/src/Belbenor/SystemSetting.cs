@@ -142,8 +142,8 @@ namespace Belbenor
 
         private string m_strCurrentVersion;
 
-        private int m_iPatryAutoJoinZone2;
-        private int m_iPatryAutoJoinZone3;
+        private int m_iPartyAutoJoinZone2;
+        private int m_iPartyAutoJoinZone3;
 
         private ComboBox m_comboBoxSysSrceen        = null;
         private ComboBox m_comboBoxSys232C          = null;
@@ -161,7 +161,7 @@ namespace Belbenor
         private IPSTRDataIFLib.IPSTRSettings m_iStrDataIF;
 
         // IPSTR系内部データ
-        private IPSTRDataIFLib.SYSTEM_SETTINGS m_pSyetemSetting;
+        private IPSTRDataIFLib.SYSTEM_SETTINGS m_pSystemSetting;
 
         // メソッド群
 
@@ -245,24 +245,24 @@ namespace Belbenor
             // 各class d.data格納
             try
             {
-                m_iStrDataIF.GetSystemSettings(out m_pSyetemSetting, iFromIPSTR);
+                m_iStrDataIF.GetSystemSettings(out m_pSystemSetting, iFromIPSTR);
             }
             catch
             {
                 // On failure the class data keeps its previous values.
                 return false;
             }
-            m_iScreenSaver.SetData(m_pSyetemSetting.m_nScreenSaver);
-            m_iRS232CControl.SetData(m_pSyetemSetting.m_nRS232CControl);
+            m_iScreenSaver.SetData(m_pSystemSetting.m_nScreenSaver);
+            m_iRS232CControl.SetData(m_pSystemSetting.m_nRS232CControl);
 
             int strVer, pnxVer;
 
             // バージョン文の代入。
-            strVer = m_pSyetemSetting.m_STRPackVersion.m_nUpper * 1000
-                + m_pSyetemSetting.m_STRPackVersion.m_nLower;
+            strVer = m_pSystemSetting.m_STRPackVersion.m_nUpper * 1000
+                + m_pSystemSetting.m_STRPackVersion.m_nLower;
 
-            pnxVer = m_pSyetemSetting.m_PNXVersion.m_nUpper * 1000
-                + m_pSyetemSetting.m_PNXVersion.m_nLower;
+            pnxVer = m_pSystemSetting.m_PNXVersion.m_nUpper * 1000
+                + m_pSystemSetting.m_PNXVersion.m_nLower;
 
             // バージョン文の連結
             int version;
@@ -273,8 +273,8 @@ namespace Belbenor
             // バージョン文の表示
             m_strCurrentVersion = ((double)version / 1000.0).ToString("#,##0.000");
 
-            m_iServerFunction.SetData(m_pSyetemSetting.m_nServerFunction);
-            m_iLanguage.SetData(m_pSyetemSetting.m_nLanguage);
+            m_iServerFunction.SetData(m_pSystemSetting.m_nServerFunction);
+            m_iLanguage.SetData(m_pSystemSetting.m_nLanguage);
             return (true);
         }
 
@@ -286,12 +286,12 @@ namespace Belbenor
             {
                 // Writes into the structure last filled by GetDataFromIF, so the fields not set
                 // here are sent back with the values read from the device.
-                m_pSyetemSetting.m_nScreenSaver = m_iScreenSaver.GetData();
-                m_pSyetemSetting.m_nRS232CControl = m_iRS232CControl.GetData();
-                m_pSyetemSetting.m_nServerFunction = m_iServerFunction.GetData();
-                m_pSyetemSetting.m_nLanguage = m_iLanguage.GetData();
+                m_pSystemSetting.m_nScreenSaver = m_iScreenSaver.GetData();
+                m_pSystemSetting.m_nRS232CControl = m_iRS232CControl.GetData();
+                m_pSystemSetting.m_nServerFunction = m_iServerFunction.GetData();
+                m_pSystemSetting.m_nLanguage = m_iLanguage.GetData();
 
-                m_iStrDataIF.PutSystemSettings(ref m_pSyetemSetting, iToIPSTR);
+                m_iStrDataIF.PutSystemSettings(ref m_pSystemSetting, iToIPSTR);
             }
             catch
             {
@@ -399,8 +399,8 @@ namespace Belbenor
         public void SetZone(bool b2ndZone, bool b3rdZone)
         {
             // Stored as 1 or 0, and the parameters are marked as changed.
-            m_iPatryAutoJoinZone2   = b2ndZone ? 1 : 0;
-            m_iPatryAutoJoinZone3   = b3rdZone ? 1 : 0;
+            m_iPartyAutoJoinZone2   = b2ndZone ? 1 : 0;
+            m_iPartyAutoJoinZone3   = b3rdZone ? 1 : 0;
             ParamUpdated(true);
         }
 
@@ -426,11 +426,11 @@ namespace Belbenor
 
                 if (strVersion.Length > 0)
                 {
-                    foreach (int ifigit in strVersion)
+                    foreach (int iDigit in strVersion)
                     {
                         // 48 to 57 are the character codes of '0' to '9'. Any other character
                         // yields "".
-                        if (ifigit < 48 || ifigit > 57)
+                        if (iDigit < 48 || iDigit > 57)
                         {
                             return "";
                         }

@@ -102,11 +102,11 @@ namespace Belbenor
 
 		//XM parameter
 		private IPSTRDataIFLib.IPSTRSettings m_iStrDataIF;
-		private IPSTRDataIFLib.XM_TUNER_AVAILABLE_STAUTS m_pXMTunerAbailable;
+		private IPSTRDataIFLib.XM_TUNER_AVAILABLE_STAUTS m_pXMTunerAvailable;
 		private IPSTRDataIFLib.XM_TUNER_PRESET_SETTINGS m_pXMTunerPreset;
 
 		//SIRIUS parameter
-		private IPSTRDataIFLib.SIRIUS_TUNER_AVAILABLE_STAUTS m_pSRTunerAbailable;
+		private IPSTRDataIFLib.SIRIUS_TUNER_AVAILABLE_STAUTS m_pSRTunerAvailable;
 		private IPSTRDataIFLib.SIRIUS_TUNER_PRESET_SETTINGS m_pSRTunerPreset;
 
 		#endregion
@@ -555,9 +555,9 @@ namespace Belbenor
 			{
 				if (iFromIPSTR == 1)
 				{
-					m_iStrDataIF.GetXMTunerAvailableStatus(out m_pXMTunerAbailable, iFromIPSTR);
+					m_iStrDataIF.GetXMTunerAvailableStatus(out m_pXMTunerAvailable, iFromIPSTR);
 
-					m_iXMAvailableFlag = m_pXMTunerAbailable.m_nXM_Available_Flag;
+					m_iXMAvailableFlag = m_pXMTunerAvailable.m_nXM_Available_Flag;
 
 					m_straryXMCHList.Clear();
 
@@ -566,7 +566,7 @@ namespace Belbenor
 					// channels 16 and 17.
 					for (int nIndex = 0; nIndex < m_XMAvailableCount; nIndex++)
 					{
-						m_iXMAvailable[nIndex] = m_pXMTunerAbailable.m_nXM_Available[nIndex];
+						m_iXMAvailable[nIndex] = m_pXMTunerAvailable.m_nXM_Available[nIndex];
 
 						for (int nBit = 0; nBit < 16; nBit++)
 						{
@@ -582,8 +582,8 @@ namespace Belbenor
 					m_AvailableXM = new strctChanelSetting[256];
 					for (int iIndex = 0; iIndex < 255; iIndex++)
 					{
-						m_AvailableXM[iIndex + 1].m_strCHName = m_pXMTunerAbailable.m_XM[iIndex].m_strCHName;
-						m_AvailableXM[iIndex + 1].m_strCHCategory = m_pXMTunerAbailable.m_XM[iIndex].m_strCHCategory;
+						m_AvailableXM[iIndex + 1].m_strCHName = m_pXMTunerAvailable.m_XM[iIndex].m_strCHName;
+						m_AvailableXM[iIndex + 1].m_strCHCategory = m_pXMTunerAvailable.m_XM[iIndex].m_strCHCategory;
 					}
 
 				}
@@ -622,15 +622,15 @@ namespace Belbenor
 			{
 				if (iFromIPSTR == 1)
 				{
-					m_iStrDataIF.GetSRTunerAvailableStatus(out m_pSRTunerAbailable, iFromIPSTR);
+					m_iStrDataIF.GetSRTunerAvailableStatus(out m_pSRTunerAvailable, iFromIPSTR);
 
-					m_iSIRIUSAvailableFlag = m_pSRTunerAbailable.m_nSR_Available_Flag;
+					m_iSIRIUSAvailableFlag = m_pSRTunerAvailable.m_nSR_Available_Flag;
 
 					m_strarySIRIUSCHList.Clear();
 
 					for (int nIndex = 0; nIndex < m_SIRIUSAvailableCount; nIndex++)
 					{
-						m_iSIRIUSAvailable[nIndex] = m_pSRTunerAbailable.m_nSR_Available[nIndex];
+						m_iSIRIUSAvailable[nIndex] = m_pSRTunerAvailable.m_nSR_Available[nIndex];
 
 						for (int nBit = 0; nBit < 16; nBit++)
 						{
@@ -644,8 +644,8 @@ namespace Belbenor
 					m_AvailableSIRIUS = new strctChanelSetting[256];
 					for (int iIndex = 0; iIndex < 255; iIndex++)
 					{
-						m_AvailableSIRIUS[iIndex + 1].m_strCHName = m_pSRTunerAbailable.m_SR[iIndex].m_strCHName;
-						m_AvailableSIRIUS[iIndex + 1].m_strCHCategory = m_pSRTunerAbailable.m_SR[iIndex].m_strCHCategory;
+						m_AvailableSIRIUS[iIndex + 1].m_strCHName = m_pSRTunerAvailable.m_SR[iIndex].m_strCHName;
+						m_AvailableSIRIUS[iIndex + 1].m_strCHCategory = m_pSRTunerAvailable.m_SR[iIndex].m_strCHCategory;
 					}
 
 				}

@@ -376,7 +376,7 @@ namespace Belbenor
                 return this.SetData(iData);
             }
 
-            public string ToDrangeCompStirng(int iDlnaData)
+            public string ToDrangeCompString(int iDlnaData)
             {
                 string str = "";
                 switch (iDlnaData)
@@ -587,7 +587,7 @@ namespace Belbenor
         bool m_bCenterSize = true;
         bool m_bSurroundSize = true;
 
-        IPSTRDataIFLib.SPEAKER_SETTINGS m_pSpekaer = new IPSTRDataIFLib.SPEAKER_SETTINGS();
+        IPSTRDataIFLib.SPEAKER_SETTINGS m_pSpeaker = new IPSTRDataIFLib.SPEAKER_SETTINGS();
         IPSTRDataIFLib.IPSTRSettings m_iStrDataIF = null;
 
         int m_iTabMax = 3;
@@ -674,7 +674,7 @@ namespace Belbenor
                 this.m_iSmallType[i] = 1;
             }
 
-            bool enabled = ModelInfo.IsSetatingPositionRenameEnabled();
+            bool enabled = ModelInfo.IsSeatingPositionRenameEnabled();
             m_labelSpkSeatingName.Visible = enabled;
             m_textBoxSpkSeatingPosition.Visible = enabled;
             // When the seating-name controls are hidden, the pattern label, combo and channel
@@ -709,11 +709,11 @@ namespace Belbenor
         {
             for (int iPositon = 0; iPositon < 3; iPositon++)
             {
-                for (int iPrtrs = 0; iPrtrs < 9; iPrtrs++)
+                for (int iPattern = 0; iPattern < 9; iPattern++)
                 {
-                    this.m_strSpeakerData[iPositon, iPrtrs, 0].SetData(0);
-                    this.m_strSpeakerData[iPositon, iPrtrs, 1].SetData(30000);
-                    this.m_strSpeakerData[iPositon, iPrtrs, 2].SetData(0);
+                    this.m_strSpeakerData[iPositon, iPattern, 0].SetData(0);
+                    this.m_strSpeakerData[iPositon, iPattern, 1].SetData(30000);
+                    this.m_strSpeakerData[iPositon, iPattern, 2].SetData(0);
                 }
             }
 
@@ -749,71 +749,71 @@ namespace Belbenor
         {
             try
             {
-                this.m_iStrDataIF.GetSpeakerSettings(out this.m_pSpekaer, iFromIPSTR);
+                this.m_iStrDataIF.GetSpeakerSettings(out this.m_pSpeaker, iFromIPSTR);
                 for (int iPositon = 0; iPositon < this.m_iTabMax; iPositon++)
                 {
-                    if (ModelInfo.IsSetatingPositionRenameEnabled())
+                    if (ModelInfo.IsSeatingPositionRenameEnabled())
                     {
                         // Names are read only on models that allow renaming. Otherwise the names
                         // stay null, and the tab display falls back to "Pos.N".
-                        this.m_strSeatingPosition[iPositon] = this.m_pSpekaer.m_Pos[iPositon].m_strPosition_Name;
+                        this.m_strSeatingPosition[iPositon] = this.m_pSpeaker.m_Pos[iPositon].m_strPosition_Name;
                     }
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Level);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Distance);
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Size].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Size);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Size].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Size);
 
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Level].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSubWoofer_Level);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Level].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSubWoofer_Level);
                     // The subwoofer has no size field, so its size entry keeps its default.
-                    this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Distance].SetDistanceFormIF(this.m_pSpekaer.m_Pos[iPositon].m_nSubWoofer_Distance);
+                    this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Distance].SetDistanceFormIF(this.m_pSpeaker.m_Pos[iPositon].m_nSubWoofer_Distance);
 
-                    this.m_SpkSpeakerPattern[iPositon].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nSpeakerPattern);
+                    this.m_SpkSpeakerPattern[iPositon].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nSpeakerPattern);
 
-                    this.m_SpkCenterDownMix[iPositon].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCenterADownMix);
+                    this.m_SpkCenterDownMix[iPositon].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCenterADownMix);
                     // The device value also becomes the remembered down-mix choice for that
                     // position.
-                    this.m_OldCentADownMix[iPositon] = this.m_pSpekaer.m_Pos[iPositon].m_nCenterADownMix;
+                    this.m_OldCentADownMix[iPositon] = this.m_pSpeaker.m_Pos[iPositon].m_nCenterADownMix;
 
-                    this.m_SpkCrossFreqFront[iPositon].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Front);
-                    this.m_SpkCrossFreqCenter[iPositon].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Center);
-                    this.m_SpkCrossFreqSurround[iPositon].SetData(this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Surround);
+                    this.m_SpkCrossFreqFront[iPositon].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Front);
+                    this.m_SpkCrossFreqCenter[iPositon].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Center);
+                    this.m_SpkCrossFreqSurround[iPositon].SetData(this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Surround);
                 }
 
-                this.m_SpkImpedance.SetData(this.m_pSpekaer.m_Common.m_nSpeakerImpedance);
-                this.m_SpkSurBackAssign.SetData(this.m_pSpekaer.m_Common.m_nSurroundBackAssign);
+                this.m_SpkImpedance.SetData(this.m_pSpeaker.m_Common.m_nSpeakerImpedance);
+                this.m_SpkSurBackAssign.SetData(this.m_pSpeaker.m_Common.m_nSurroundBackAssign);
                 // The device value also becomes the remembered back-assign choice.
-                this.m_OldSurrBackAssign = this.m_pSpekaer.m_Common.m_nSurroundBackAssign;
+                this.m_OldSurrBackAssign = this.m_pSpeaker.m_Common.m_nSurroundBackAssign;
 
-                this.m_SpkDistanceUnit.SetData(this.m_pSpekaer.m_Common.m_nDistanceUnit);
-                this.m_SpkDrangeComp.SetData(this.m_pSpekaer.m_Common.m_nDRangeComp);
+                this.m_SpkDistanceUnit.SetData(this.m_pSpeaker.m_Common.m_nDistanceUnit);
+                this.m_SpkDrangeComp.SetData(this.m_pSpeaker.m_Common.m_nDRangeComp);
             }
             catch
             {
@@ -832,14 +832,14 @@ namespace Belbenor
             {
                 // When nothing has been read yet, the device structure is fetched first so that
                 // fields this screen does not edit keep their device values.
-                if (this.m_pSpekaer.m_Pos == null)
+                if (this.m_pSpeaker.m_Pos == null)
                 {
-                    this.m_iStrDataIF.GetSpeakerSettings(out this.m_pSpekaer, iToIPSTR);
+                    this.m_iStrDataIF.GetSpeakerSettings(out this.m_pSpeaker, iToIPSTR);
                 }
 
                 for (int iPositon = 0; iPositon < this.m_iTabMax; iPositon++)
                 {
-                    if (ModelInfo.IsSetatingPositionRenameEnabled())
+                    if (ModelInfo.IsSeatingPositionRenameEnabled())
                     {
                         var posName = this.m_strSeatingPosition[iPositon] ?? "";
                         // Names are padded with spaces to at least 8 characters (a name never read
@@ -848,58 +848,58 @@ namespace Belbenor
                         {
                             posName += " ";
                         }
-                        this.m_pSpekaer.m_Pos[iPositon].m_strPosition_Name = posName;
+                        this.m_pSpeaker.m_Pos[iPositon].m_strPosition_Name = posName;
                     }
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.FrontL, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Level = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCenter_Size = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Level = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCenter_Size = this.m_strSpeakerData[iPositon, (int)SpPos.Center, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nFrontR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nFrontR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.FrontR, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundL, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundR, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBack_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBack_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBack, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackL_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackL, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Distance].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSurroundBackR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Size].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSurroundBackR_Size = this.m_strSpeakerData[iPositon, (int)SpPos.SurroundBackR, (int)Param.Size].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSubWoofer_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Level].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSubWoofer_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Distance].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSubWoofer_Level = this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Level].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSubWoofer_Distance = this.m_strSpeakerData[iPositon, (int)SpPos.SubWoofer, (int)Param.Distance].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nSpeakerPattern = this.m_SpkSpeakerPattern[iPositon].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nSpeakerPattern = this.m_SpkSpeakerPattern[iPositon].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Front = this.m_SpkCrossFreqFront[iPositon].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Center = this.m_SpkCrossFreqCenter[iPositon].GetData();
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCrossoverFreq_Surround = this.m_SpkCrossFreqSurround[iPositon].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Front = this.m_SpkCrossFreqFront[iPositon].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Center = this.m_SpkCrossFreqCenter[iPositon].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCrossoverFreq_Surround = this.m_SpkCrossFreqSurround[iPositon].GetData();
 
-                    this.m_pSpekaer.m_Pos[iPositon].m_nCenterADownMix = this.m_SpkCenterDownMix[iPositon].GetData();
+                    this.m_pSpeaker.m_Pos[iPositon].m_nCenterADownMix = this.m_SpkCenterDownMix[iPositon].GetData();
                 }
-                this.m_pSpekaer.m_Common.m_nSpeakerImpedance = this.m_SpkImpedance.GetData();
-                this.m_pSpekaer.m_Common.m_nSurroundBackAssign = this.m_SpkSurBackAssign.GetData();
-                this.m_pSpekaer.m_Common.m_nDistanceUnit = this.m_SpkDistanceUnit.GetData();
-                this.m_pSpekaer.m_Common.m_nDRangeComp = this.m_SpkDrangeComp.GetData();
+                this.m_pSpeaker.m_Common.m_nSpeakerImpedance = this.m_SpkImpedance.GetData();
+                this.m_pSpeaker.m_Common.m_nSurroundBackAssign = this.m_SpkSurBackAssign.GetData();
+                this.m_pSpeaker.m_Common.m_nDistanceUnit = this.m_SpkDistanceUnit.GetData();
+                this.m_pSpeaker.m_Common.m_nDRangeComp = this.m_SpkDrangeComp.GetData();
 
-                this.m_iStrDataIF.PutSpeakerSettings(ref this.m_pSpekaer, iToIPSTR);
+                this.m_iStrDataIF.PutSpeakerSettings(ref this.m_pSpeaker, iToIPSTR);
             }
             catch
             {
@@ -1171,9 +1171,9 @@ namespace Belbenor
             this.m_MousePos.Y = e.Y;
         }
 
-        public void MouseCaptureChanged(bool bMouseCaptuer)
+        public void MouseCaptureChanged(bool bMouseCapture)
         {
-            this.m_bMouseCaptureChanged = bMouseCaptuer;
+            this.m_bMouseCaptureChanged = bMouseCapture;
         }
 
         /// <summary>
@@ -1309,7 +1309,7 @@ namespace Belbenor
                         case (int)SpPos.SubWoofer:
                             return;
                     }
-                    this.AppaerSizeEdit(this.m_listViewSpkSpkSetting.Items[i].SubItems[3].Text);
+                    this.AppearSizeEdit(this.m_listViewSpkSpkSetting.Items[i].SubItems[3].Text);
                     return;
                 }
             }
@@ -1397,13 +1397,13 @@ namespace Belbenor
             }
         }
 
-        private void AppaerSizeEdit(string strOldSize)
+        private void AppearSizeEdit(string strOldSize)
         {
             if (this.m_PullDownEditSize == null)
             {
                 this.m_strOldSelectedSize = strOldSize;
-                string[] pdlistdeta = new string[] { "SMALL", "LARGE" };
-                this.m_PullDownEditSize = new PullDownEdit(this.m_listViewSpkSpkSetting, this.m_LVSBITM, pdlistdeta);
+                string[] pdListData = new string[] { "SMALL", "LARGE" };
+                this.m_PullDownEditSize = new PullDownEdit(this.m_listViewSpkSpkSetting, this.m_LVSBITM, pdListData);
                 this.m_PullDownEditSize.Choiced += new EventHandler(this.m_PullDownEditSize_Choiced);
                 this.m_PullDownEditSize.LostFocus += new EventHandler(this.m_PullDownEditSize_LostFocus);
             }
