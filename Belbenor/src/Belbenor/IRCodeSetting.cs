@@ -1088,7 +1088,7 @@ namespace Belbenor
                 // Rows follow the macro currently selected by m_iInputNumber.
                 iData = m_stctMacroListData[m_iInputNumber, i, (int)ParamMacro.Component].GetData();
 
-                if (iData == (int)0xFF)
+                if (iData == 0xFF)
                 {
                     m_ItemMacro[i].SubItems[(int)ParamMacro.Component + 1].Text = "None";
                 }
@@ -1104,7 +1104,7 @@ namespace Belbenor
 
                 iVal = m_stctMacroListData[m_iInputNumber, i, (int)ParamMacro.Code].GetData();
 
-                if (iVal == 0 || iData == (int)0xFF)
+                if (iVal == 0 || iData == 0xFF)
                 {
                     strData = "None";
                 }
@@ -2135,7 +2135,7 @@ namespace Belbenor
                             (int)ParamMacro.Component].GetData();
 
                 // コンポーネントがNoneでなければ表示
-                if (iCode != (int)0xFF)
+                if (iCode != 0xFF)
                 {
                     m_IRCodeMgr.GetKeyStrings(GetFixCategory(iCode), out strPPCode);
 
@@ -2195,7 +2195,7 @@ namespace Belbenor
                 0].GetData();
 
                 // コンポーネントがNoneでなければ表示
-                if (iCode != (int)0xFF)
+                if (iCode != 0xFF)
                 {
                     string strTempData;
                     decimal fTemp = 0;
@@ -2396,7 +2396,7 @@ namespace Belbenor
                     (int)ParamMacro.Code].GetData();
                     string strData = "None";
 
-                    if (iCodeVal != 0 && iComponent != (int)0xFF)
+                    if (iCodeVal != 0 && iComponent != 0xFF)
                     {
                         string[] strKeyType;
                         this.m_IRCodeMgr.GetKeyStrings(GetFixCategory(iComponent), out strKeyType);

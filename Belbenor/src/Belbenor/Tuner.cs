@@ -391,7 +391,7 @@ namespace Belbenor
             for (int i = 0; i < m_iFMChCount; i++)
             {
                 m_FMListData[i, (int)ParamFM.Frequency].SetDataNoFlag(0);
-                m_FMListData[i, (int)ParamFM.SoundField].SetDataNoFlag((int)0x02);
+                m_FMListData[i, (int)ParamFM.SoundField].SetDataNoFlag(0x02);
             }
 
             //////////////////////////////////
@@ -635,7 +635,7 @@ namespace Belbenor
 
                     m_ItemFM[i].SubItems[(int)ParamFM.Name + 1].Text = m_FMListData[i, 0].GetstrData();
                 }
-                m_ItemFM[i].SubItems[(int)ParamFM.Frequency + 1].Text = m_FMListData[i, 1].ToFMFreqString((decimal)ModelInfo.GetTunerFMStep());
+                m_ItemFM[i].SubItems[(int)ParamFM.Frequency + 1].Text = m_FMListData[i, 1].ToFMFreqString(ModelInfo.GetTunerFMStep());
                 m_ItemFM[i].SubItems[(int)ParamFM.FMMode + 1].Text = m_FMListData[i, 2].ToFMModeString();
                 m_ItemFM[i].SubItems[(int)ParamFM.SoundField + 1].Text = m_FMListData[i, 3].ToSFString();
             }
@@ -1035,8 +1035,8 @@ namespace Belbenor
                 {
                     if (m_listViewTnr == m_listViewFM)
                     {
-                        m_FMListData[m_TablePosition.Row, m_TablePosition.Colum].SetFMFreqDlna(m_UpDownFreq.GetValue(), (decimal)ModelInfo.GetTunerFMStep());
-                        m_ItemFM[m_TablePosition.Row].SubItems[m_TablePosition.Colum + 1].Text = m_FMListData[m_TablePosition.Row, m_TablePosition.Colum].ToFMFreqString((decimal)ModelInfo.GetTunerFMStep());
+                        m_FMListData[m_TablePosition.Row, m_TablePosition.Colum].SetFMFreqDlna(m_UpDownFreq.GetValue(), ModelInfo.GetTunerFMStep());
+                        m_ItemFM[m_TablePosition.Row].SubItems[m_TablePosition.Colum + 1].Text = m_FMListData[m_TablePosition.Row, m_TablePosition.Colum].ToFMFreqString(ModelInfo.GetTunerFMStep());
                     }
                     else
                     {
