@@ -675,11 +675,11 @@ namespace Belbenor
             // The number of input rows depends on the model: 17 with a Tuner input, 16 without.
             if (ModelInfo.IsInputTunerEnabled())
             {
-                iInput = new int[(int)m_iInputCount];
+                iInput = new int[m_iInputCount];
             }
             else
             {
-                iInput = new int[(int)m_iInputCount - 1];
+                iInput = new int[m_iInputCount - 1];
             }
 
             int iCount = 0;

@@ -1336,7 +1336,7 @@ namespace Belbenor
                     value = decimal.Parse(this.m_LVSBITM.Text.Remove(this.m_LVSBITM.Text.Length - 2));
                 }
 
-                this.m_UpDownEditLevel = new UpDownEdit(this.m_listViewSpkSpkSetting, this.m_LVSBITM, value, 1, (decimal)0.5, (decimal)iLowLevel, 10, false);
+                this.m_UpDownEditLevel = new UpDownEdit(this.m_listViewSpkSpkSetting, this.m_LVSBITM, value, 1, (decimal)0.5, iLowLevel, 10, false);
                 this.m_UpDownEditLevel.LostFocus += new EventHandler(this.m_UpDownEdit_LostFocus);
             }
             return;
