@@ -539,7 +539,7 @@ namespace Belbenor {
 
 			// Tells the splash window (handle passed as hex in args[0]) to update. This runs
 			// before the long read so the splash reflects progress.
-			PostMessage((IntPtr)m_hWndSplash, WM_USER_SPLASH,(IntPtr)10,(IntPtr)0);
+			PostMessage((IntPtr)m_hWndSplash, WM_USER_SPLASH,(IntPtr)SPLASH_MSG_COMPLETED,(IntPtr)0);
 			if(!m_bMaintenanceMode) {
 				// normal mode
 				if(ReadAllSetting()==false) {
@@ -646,7 +646,7 @@ namespace Belbenor {
 			labelForm1Mode.Location = new Point(tabControlSetting.Left+(tabControlSetting.Width/2-labelForm1Mode.Width/2), nTop);
             labelForm1Mode.Font = SettingModeFont;
 		    pictureBoxMode.Size = new Size(panel1.Size.Width, 22);
-            labelBorderLine.Location = new Point(pictureBoxMode.Left, SPLASH_MSG_FATAL);
+            labelBorderLine.Location = new Point(pictureBoxMode.Left, 21);
 			labelBorderLine.Size = new Size(panel1.Size.Width, 1);
 		}
 		void Form1_Resize(object sender, System.EventArgs e) {

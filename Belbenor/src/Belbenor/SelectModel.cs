@@ -157,7 +157,7 @@ namespace Belbenor
         void IPSTRDiscovered(int nCookie, String strModelName, String strIPAddr)
         {
             // Discoveries after the 10th entry are dropped.
-            if (listView_Model.Items.Count >= SPLASH_MSG_CLOSE)
+            if (listView_Model.Items.Count >= 10)
             {
                 return;
             }
