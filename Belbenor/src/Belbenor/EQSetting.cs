@@ -57,7 +57,7 @@ namespace Belbenor
 			private TrackBar m_trackBarBass;
 			private TrackBar m_trackBarTreble;
 
-			private Point m_OfserPoint;
+			private Point m_OffsetPoint;
 			private Point m_RefPointStart;
 			private Point m_RefPointEnd;
 
@@ -98,22 +98,22 @@ namespace Belbenor
 				// recalculated when redrawing, so moving or resizing the controls afterwards
 				// leaves the curve at its old positions.
 				m_iTlbStartPoint = m_pictureBox.Width - ((m_pictureBox.Right - m_trackBarTreble.Left) + m_trackBarTreble.Width + 10);
-				m_OfserPoint.X = 0;
-				m_OfserPoint.Y = m_pictureBox.Height / 2;
+				m_OffsetPoint.X = 0;
+				m_OffsetPoint.Y = m_pictureBox.Height / 2;
 				// A slider value of ±10 reaches the top or bottom edge of the picture box. For
 				// example, with a height of 60 the baseline sits at y=30, each step is 3 px, and a
 				// value of 5 puts the line at y=15.
-				float oneVolumeHeight = m_OfserPoint.Y / 10f;
+				float oneVolumeHeight = m_OffsetPoint.Y / 10f;
 
-				m_RefPointStart = new Point(m_OfserPoint.X, m_OfserPoint.Y);
-				m_RefPointEnd = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y);
+				m_RefPointStart = new Point(m_OffsetPoint.X, m_OffsetPoint.Y);
+				m_RefPointEnd = new Point(m_OffsetPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OffsetPoint.Y);
 
-				m_Point0 = new Point(m_OfserPoint.X, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
-				m_Point1 = new Point(m_OfserPoint.X + m_iBasStartPoint, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
-				m_Point2 = new Point(m_OfserPoint.X + m_iBasStartPoint + 20, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
-				m_Point3 = new Point(m_OfserPoint.X + m_iBasStartPoint + 20, m_OfserPoint.Y);
-				m_Point4 = new Point(m_OfserPoint.X + m_iBasStartPoint + 40, m_OfserPoint.Y);
-				m_Point5 = new Point(m_OfserPoint.X + m_iTlbStartPoint, m_OfserPoint.Y);
+				m_Point0 = new Point(m_OffsetPoint.X, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
+				m_Point1 = new Point(m_OffsetPoint.X + m_iBasStartPoint, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
+				m_Point2 = new Point(m_OffsetPoint.X + m_iBasStartPoint + 20, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value));
+				m_Point3 = new Point(m_OffsetPoint.X + m_iBasStartPoint + 20, m_OffsetPoint.Y);
+				m_Point4 = new Point(m_OffsetPoint.X + m_iBasStartPoint + 40, m_OffsetPoint.Y);
+				m_Point5 = new Point(m_OffsetPoint.X + m_iTlbStartPoint, m_OffsetPoint.Y);
 
 				//펜 객체를 만든다.
 				Pen redPen = new System.Drawing.Pen(Color.Blue, 2);
@@ -126,10 +126,10 @@ namespace Belbenor
 
 				graph.DrawLine(redPen, m_Point4, m_Point5);
 
-				m_Point6 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y);
-				m_Point7 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 20, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
-				m_Point8 = new Point(m_OfserPoint.X + m_iTlbStartPoint + 40, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
-				m_Point9 = new Point(m_OfserPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
+				m_Point6 = new Point(m_OffsetPoint.X + m_iTlbStartPoint + 20, m_OffsetPoint.Y);
+				m_Point7 = new Point(m_OffsetPoint.X + m_iTlbStartPoint + 20, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
+				m_Point8 = new Point(m_OffsetPoint.X + m_iTlbStartPoint + 40, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
+				m_Point9 = new Point(m_OffsetPoint.X + m_iTlbStartPoint + m_iEndPoint, m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value));
 			
 				graph.DrawLine(greyPen, m_RefPointStart, m_Point4);
 				graph.DrawLine(greyPen, m_Point5, m_RefPointEnd);
@@ -161,13 +161,13 @@ namespace Belbenor
 				float oneVolumeHeight = (m_pictureBox.Height / 2) / 10f;
 				Graphics graph = Graphics.FromImage(m_pictureBox.Image);
 
-				m_Point0.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
-				m_Point1.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
-				m_Point2.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
+				m_Point0.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
+				m_Point1.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
+				m_Point2.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarBass.Value);
 
-				m_Point7.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
-				m_Point8.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
-				m_Point9.Y = m_OfserPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
+				m_Point7.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
+				m_Point8.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
+				m_Point9.Y = m_OffsetPoint.Y - (int)(oneVolumeHeight * m_trackBarTreble.Value);
 
 				// The Bezier starts 1 px to the left of the point where the straight line ends, so
 				// the two pieces overlap and leave no gap between them.

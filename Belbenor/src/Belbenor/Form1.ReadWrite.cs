@@ -214,7 +214,7 @@ namespace Belbenor {
 		/// initial surround setting data
 		/// </summary>
 		void InitSurroundSetting() {
-			strctSurroundContorl surroundSetting = new strctSurroundContorl();
+			strctSurroundControl surroundSetting = new strctSurroundControl();
 
 			surroundSetting.comboBoxSurrAFDEnhSurMode	= comboBoxSurrAFDEnhSurMode;
 			surroundSetting.groupSurroundMovie			= groupSurroundMovie;

@@ -1300,7 +1300,7 @@ namespace Belbenor
             int iHATSTabIndex = this.m_comboBoxInpHATS.TabIndex;
             int iSoundFieldTabIndex = this.m_comboBoxInpSoundField.TabIndex;
             int iPassThroughTabIndex = this.m_comboBoxInpPassThrough.TabIndex;
-            int iSyncTabrIndex = this.m_comboBoxInpSync.TabIndex;
+            int iSyncTabIndex = this.m_comboBoxInpSync.TabIndex;
 
             // Visible controls in the HDMI group move up into the slots of hidden ones, and take
             // over their tab order, so no gaps are left. iGroundDropDownItem counts how many of
@@ -1412,14 +1412,14 @@ namespace Belbenor
                     ptLabelSyncOffset.Y = this.m_labelInpHATS.Location.Y;
                     this.m_labelInpSync.Location = ptLabelSyncOffset;
                     this.m_comboBoxInpSync.Location = this.m_comboBoxInpHATS.Location;
-                    iSyncTabrIndex = this.m_comboBoxInpHATS.TabIndex;
+                    iSyncTabIndex = this.m_comboBoxInpHATS.TabIndex;
                     break;
                 case 1:
                     ptLabelSyncOffset.X = this.m_comboBoxInpSoundField.Location.X - ptShift.X;
                     ptLabelSyncOffset.Y = this.m_labelInpSoundField.Location.Y;
                     this.m_labelInpSync.Location = ptLabelSyncOffset;
                     this.m_comboBoxInpSync.Location = this.m_comboBoxInpSoundField.Location;
-                    iSyncTabrIndex = this.m_comboBoxInpSoundField.TabIndex;
+                    iSyncTabIndex = this.m_comboBoxInpSoundField.TabIndex;
                     if (ModelInfo.IsHDDCS24pSyncEnabled())
                     {
                         // With one item visible and 24p Sync shown, one row is removed. With 24p
@@ -1464,7 +1464,7 @@ namespace Belbenor
             this.m_comboBoxInpHATS.TabIndex = iHATSTabIndex;
             this.m_comboBoxInpSoundField.TabIndex = iSoundFieldTabIndex;
             this.m_comboBoxInpPassThrough.TabIndex = iPassThroughTabIndex;
-            this.m_comboBoxInpSync.TabIndex = iSyncTabrIndex;
+            this.m_comboBoxInpSync.TabIndex = iSyncTabIndex;
             this.m_labelInpSync.Visible = ModelInfo.IsHDDCS24pSyncEnabled();
             this.m_comboBoxInpSync.Visible = ModelInfo.IsHDDCS24pSyncEnabled();
             this.m_labelInpZoneResolution.Visible = ModelInfo.IsZoneResolutionEnabled();

@@ -203,7 +203,7 @@ namespace Belbenor
         public IPSTRSettings iStrDataIF;
     }
 
-    public struct strctSurroundContorl
+    public struct strctSurroundControl
     {
         public ComboBox comboBoxSurrAFDEnhSurMode;//サラウンド設定AFDのエンハンスドサラウンド
         public GroupBox groupSurroundMovie;     //サラウンド設定ムービーサラウンドモード

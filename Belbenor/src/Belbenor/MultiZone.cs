@@ -69,7 +69,7 @@ namespace Belbenor
         /// bits and takes DMPORT2's bit 16 off a model without it. Example: with Tuner, Rhapsody
         /// and DMPORT2 only, 0x02FFC3FF + 0x04000000 + 0x01000000 = 0x07FFC3FF.
         /// </summary>
-        int m_iAllChackData = 0x02FFC3FF;   // 入力端子のデフォルトのAll値
+        int m_iAllCheckData = 0x02FFC3FF;   // 入力端子のデフォルトのAll値
 
         int m_iDestination;
 
@@ -290,7 +290,7 @@ namespace Belbenor
             {
                 // With a single DMPORT, the DMPORT1 row is relabelled but keeps bit 15.
                 m_strInputDevice[(int)enumInputName.DMPORT1] = "DMPORT";
-                m_iAllChackData -= 0x00010000;
+                m_iAllCheckData -= 0x00010000;
             }
             m_arrayInputItem.Add(((int)enumInputName.Server));
             if (ModelInfo.IsRhapsodyEnabled())
@@ -338,19 +338,19 @@ namespace Belbenor
             // and AM are bits 10–11. XM and SIRIUS are bits 12–13, and Rhapsody is bit 24.
             if (ModelInfo.IsInputTunerEnabled())
             {
-                m_iAllChackData += 0x04000000;
+                m_iAllCheckData += 0x04000000;
             }
             else
             {
-                m_iAllChackData += 0x00000C00;
+                m_iAllCheckData += 0x00000C00;
             }
             if(ModelInfo.IsXMSiriusEnabled())
             {
-                m_iAllChackData += 0x00003000;
+                m_iAllCheckData += 0x00003000;
             }
             if(ModelInfo.IsRhapsodyEnabled())
             {
-                m_iAllChackData += 0x01000000;
+                m_iAllCheckData += 0x01000000;
             }
 
             Check12VTriggerListView();
@@ -473,7 +473,7 @@ namespace Belbenor
             }
             // All is checked only when the mask equals the All value exactly. Any extra bit leaves
             // All unchecked.
-            m_listView12VTrigger.Items[0].Checked = (iData == m_iAllChackData) ? true : false;
+            m_listView12VTrigger.Items[0].Checked = (iData == m_iAllCheckData) ? true : false;
 
             for (int i = 0; i < m_arrayInputItem.Count; i++)
             {
@@ -501,7 +501,7 @@ namespace Belbenor
                 if (e.Index == 0)
                 {
                     // Checking All sets every All bit and keeps any others.
-                    int iNewData = iData | m_iAllChackData;
+                    int iNewData = iData | m_iAllCheckData;
                     m_InputTrigger.SetData(iNewData);
                 }
                 else if (e.Index < 27)
@@ -520,7 +520,7 @@ namespace Belbenor
                 if (e.Index == 0)
                 {
                     // Unchecking All clears only the All bits.
-                    m_InputTrigger.SetData(iData & (~m_iAllChackData));
+                    m_InputTrigger.SetData(iData & (~m_iAllCheckData));
                 }
                 else if (e.Index < 27)
                 {

@@ -135,7 +135,7 @@ namespace Belbenor
 		/// <summary>
 		/// 受信中イベントが発行できるかを表す
 		/// </summary>
-		private bool m_bReceieving;
+		private bool m_bReceiving;
 		/// <summary>
 		/// 自動許容フラグ情報。
 		/// </summary>
@@ -369,7 +369,7 @@ namespace Belbenor
 				// Stays true until the end of DisplayData. While it is set, the combo-box handlers
 				// do not reset the address to its minimum and the 169.254 checks are skipped, so
 				// loaded values are shown unchanged.
-				m_bReceieving = true;
+				m_bReceiving = true;
 				// The out parameter replaces the whole cached settings struct. SetDataToIF later
 				// writes back this same struct, so fields this class never edits keep the values
 				// the unit sent.
@@ -420,7 +420,7 @@ namespace Belbenor
 			catch
 			{
 				// Any failure, COM or indexing, ends up here. Fields assigned before the failure
-				// keep their new values, and m_bReceieving stays true until DisplayData runs.
+				// keep their new values, and m_bReceiving stays true until DisplayData runs.
 				return false;
 			}
 
@@ -621,7 +621,7 @@ namespace Belbenor
 			}
 			// Cleared only after every control has been filled. Handlers fired by the
 			// SelectedIndex assignments above still see the receiving state.
-			m_bReceieving = false;
+			m_bReceiving = false;
 		}
 
 		/// <summary>
@@ -857,7 +857,7 @@ namespace Belbenor
 				// A switch to manual that the user makes resets all five addresses to their
 				// minimums and shows them. A switch caused by loading data keeps the received
 				// values.
-				if (!m_bReceieving)
+				if (!m_bReceiving)
 				{
 					// 下限のアドレスを表示する
 					SetMinimumAddress();
@@ -1480,7 +1480,7 @@ namespace Belbenor
 		/// <returns>真偽値</returns>
 		bool Check169(object sender, int iOldAddress)
 		{
-			if (!m_bReceieving)
+			if (!m_bReceiving)
 			{
 				// 誤入力を防ぐ
 				int iAddress = iOldAddress & 0x00FF;
@@ -1505,7 +1505,7 @@ namespace Belbenor
 		/// <returns>真偽値</returns>
 		bool Check254(object sender, int iOldAddress)
 		{
-			if (!m_bReceieving)
+			if (!m_bReceiving)
 			{
 				// 誤入力を防ぐ
 				int iAddress = iOldAddress >> 8;

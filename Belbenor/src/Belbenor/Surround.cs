@@ -188,7 +188,7 @@ namespace Belbenor
         //***********************************************************************************************************************************
         //	Public Function
         //***********************************************************************************************************************************
-        public void Init(strctSurroundContorl SurrCtl)
+        public void Init(strctSurroundControl SurrCtl)
         {
             m_iStrDataIF = SurrCtl.iStrDataIF;
 

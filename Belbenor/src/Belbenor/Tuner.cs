@@ -35,7 +35,7 @@ namespace Belbenor
     class Tuner
     {
         //////////////////////////////
-        enum TabIdex
+        enum TabIndex
         {
             FM =0, 
             AM =1,       

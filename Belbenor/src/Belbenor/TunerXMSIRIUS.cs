@@ -32,7 +32,7 @@ namespace Belbenor
 		/// These values are compared against TabControl.SelectedIndex, so XM = 2 and SIRIUS = 3
 		/// must match the tab order on the form.
 		/// </summary>
-		private enum TabIdex
+		private enum TabIndex
 		{
 			XM = 2,
 			SIRIUS,
@@ -1085,7 +1085,7 @@ namespace Belbenor
 
 			// The colouring depends on the selected tab rather than on the sender list, and it
 			// uses the row of the last edited cell.
-			if (m_iTabIndex == (int)TabIdex.XM)
+			if (m_iTabIndex == (int)TabIndex.XM)
 			{
 				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor != shownXM) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.CHNAME + 1].ForeColor = m_colorXMWaiting;
 				if (((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor != shownXM) ((ListView)sender).Items[m_TablePosition.Row].SubItems[(int)Param.SOUNDFIELD + 1].ForeColor = m_colorXMWaiting;

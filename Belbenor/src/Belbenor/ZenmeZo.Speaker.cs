@@ -914,7 +914,7 @@ namespace Belbenor
         {
             this.m_TablePosition.TabIndex = Index;
 
-            CheckAndChangeSaurBackSpeakerPattern(this.m_TablePosition.TabIndex);
+            CheckAndChangeSurrBackSpeakerPattern(this.m_TablePosition.TabIndex);
 
             this.SetSpkCenterMixAndSurBackAssign();
             this.DisplayTabErea();
@@ -925,7 +925,7 @@ namespace Belbenor
         /// surround-back speakers drop to the same front/surround count without them. For example
         /// "3/4.1" becomes "3/2.1".
         /// </summary>
-        private void CheckAndChangeSaurBackSpeakerPattern(int iPosition)
+        private void CheckAndChangeSurrBackSpeakerPattern(int iPosition)
         {
             string strBackAssignSetting;
             strBackAssignSetting = this.m_SpkSurBackAssign.ToSurBkAsgnString();
